@@ -1,0 +1,567 @@
+using System;
+using System.Drawing;
+
+namespace IgesViewer
+{
+    public class I106
+    {
+        private I124 W124;
+        private I410 W410;
+        private I102 W102;
+        private I228 W228;
+        private I230 W230;
+        private Array KoordArray;
+        private Punkt[] PA0;
+        private Punkt[] PA1;
+        private Array DimenArray;
+        private Pen anyPen;
+        private Point[] polyPoints;
+
+        private int int106 = 0;
+        private int Anzahl = 0;
+        private int Arrayanzahl = 0;
+
+        public I106(string str, string str2, I124 B124, I410 B410, I230 B230, I102 B102, I228 B228, Array array, int anzahl)
+        {
+            this.W124 = B124;
+            this.W410 = B410;
+            this.W102 = B102;
+            this.W228 = B228;
+            this.W230 = B230;
+            this.Arrayanzahl = anzahl;
+            this.DimenArray = array;
+
+            // The count must run first because it sizes KoordArray, PA0 and PA1. The screen
+            // conversion must run last because it reads the points that I106_suchen has
+            // transformed and clipped.
+            this.I106_anzahl(str, str2);
+            this.I106_suchen(str, str2);
+            this.I106_koord_umw();
+        }
+        /// <summary>
+        /// The screen coordinates are already computed in the constructor, so changing XC, YC or
+        /// MULTI later does not move these lines.
+        /// </summary>
+        protected internal void draw106(Graphics g, I304 W304, I314 W314)
+        {
+            if (this.Anzahl != 0)
+            {
+                for (int a = 1; a <= this.Anzahl; a++)
+                {
+                    if ((int)this.KoordArray.GetValue(a, 7) == 0)
+                    {
+
+                        this.anyPen = StdMethoden.setPattern((int)this.KoordArray.GetValue(a, 5), (float)((int)this.KoordArray.GetValue(a, 6) * StdMethoden.LWF), W304);
+                        this.anyPen.Color = StdMethoden.setFarbe((int)this.KoordArray.GetValue(a, 4), W314);
+
+                        g.DrawLine(this.anyPen, (int)this.KoordArray.GetValue(a, 0), (int)this.KoordArray.GetValue(a, 1), (int)this.KoordArray.GetValue(a, 2), (int)this.KoordArray.GetValue(a, 3));
+                    }
+                }
+            }
+        }
+        private void I106_anzahl(string str, string str2)
+        {
+            string part;
+            string suchzeile1 = "";
+            int zahl = 0;
+
+            for (int a = 0, b = str.Length; a < b; a = a + 81)
+            {
+                part = str.Substring(a, 4);
+                if (part.Equals("106,"))
+                {
+                    suchzeile1 = str.Substring(a, 64);
+                    int darstellungsid = this.ueberpruefen(str.Substring(a + 65, 7), str2);
+
+                    // The rows reserved here must equal the rows that linie and linie2 fill. Forms
+                    // 11, 12 and 63 join n points with n-1 segments. Forms 20 and 30 pair points,
+                    // giving n/2 lines. Form 40 skips one leading value, giving (n-1)/2 lines.
+                    switch (darstellungsid)
+                    {
+                        case 11:
+                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
+                            this.Anzahl = this.Anzahl + zahl - 1;
+                            break;
+                        case 12:
+                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
+                            this.Anzahl = this.Anzahl + zahl - 1;
+                            break;
+                        case 20:
+                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
+                            // Integer division drops an odd leftover point. Example: 7 points
+                            // reserve 3 lines.
+                            this.Anzahl = this.Anzahl + (zahl / 2);
+                            break;
+                        case 30:
+                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
+                            this.Anzahl = this.Anzahl + (zahl / 2);
+                            break;
+                        case 40:
+                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
+                            this.Anzahl = this.Anzahl + ((zahl - 1) / 2);
+                            break;
+                        case 63:
+                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
+                            this.Anzahl = this.Anzahl + zahl - 1;
+                            break;
+                        default:
+                            break;
+                    }
+                }
+            }
+            this.KoordArray = Array.CreateInstance(typeof(int), Anzahl + 1, 9);
+            this.PA0 = new Punkt[Anzahl + 1];
+            this.PA1 = new Punkt[Anzahl + 1];
+        }
+        private void I106_suchen(string str, string str2)
+        {
+            string part;
+            string suchzeile1 = "";
+            string suchzeile2 = "";
+            int darstellungsid = 0;
+            int iterator = 0;
+            int versatz = 0;
+            int zahl = 0;
+
+            for (int a = 0, b = str.Length; a < b; a = a + 81)
+            {
+                part = str.Substring(a, 4);
+
+                if (part.Equals("106,"))
+                {
+                    suchzeile2 = str.Substring(a + 65, 7);
+                    int darstellungsnr = this.ueberpruefen(suchzeile2, str2);
+
+                    // The second argument passed to linie is the loop step, 1 for chained points
+                    // and 2 for pairs. The last argument is the field offset, 2 for form 40, which
+                    // skips two leading fields.
+                    switch (darstellungsnr)
+                    {
+                        case 11:
+                            suchzeile1 = StdMethoden.Zeile_auslesen(suchzeile2, str);
+                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
+                            darstellungsid = 1;
+                            iterator = 0;
+
+                            this.linie(zahl, suchzeile1, suchzeile2, str2, darstellungsid, iterator);
+                            break;
+                        case 12:
+                            suchzeile1 = StdMethoden.Zeile_auslesen(suchzeile2, str);
+                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
+                            darstellungsid = 1;
+                            iterator = 0;
+
+                            this.linie2(zahl, suchzeile1, suchzeile2, str2, darstellungsid, iterator);
+                            break;
+                        case 20:
+                            suchzeile1 = StdMethoden.Zeile_auslesen(suchzeile2, str);
+                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
+                            darstellungsid = 2;
+                            iterator = 0;
+
+                            this.linie(zahl, suchzeile1, suchzeile2, str2, darstellungsid, iterator);
+                            break;
+                        case 30:
+                            suchzeile1 = StdMethoden.Zeile_auslesen(suchzeile2, str);
+                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
+                            darstellungsid = 2;
+                            versatz = 0;
+
+                            this.linie(zahl, suchzeile1, suchzeile2, str2, darstellungsid, versatz);
+                            break;
+                        case 40:
+                            suchzeile1 = StdMethoden.Zeile_auslesen(suchzeile2, str);
+                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
+                            versatz = 2;
+                            darstellungsid = 2;
+
+                            this.linie(zahl, suchzeile1, suchzeile2, str2, darstellungsid, versatz);
+                            break;
+                        case 63:
+                            suchzeile1 = StdMethoden.Zeile_auslesen(suchzeile2, str);
+                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
+                            darstellungsid = 1;
+                            versatz = 0;
+
+                            this.linie(zahl, suchzeile1, suchzeile2, str2, darstellungsid, versatz);
+                            break;
+                        default:
+                            break;
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// Parameters are split on ParDel and read up to RecDel. Field 3 is the common Z value. For
+        /// segment a, X1, Y1, X2 and Y2 are fields 2a+2 to 2a+5 plus faktor. Example: a=1, faktor=0
+        /// reads fields 4 to 7.
+        /// </summary>
+        private void linie(int zahl, string Zeile, string Nummer, string str, int iterator, int faktor)
+        {
+            int anzahl;
+            int stelle;
+            string part;
+
+            string part4;
+            string part5;
+            string part6;
+            string part7;
+            string part10;
+
+            // The loop makes one pass per segment, with step iterator. Example: zahl=4 with step 2
+            // makes passes a=1 and a=3, which gives 2 lines and matches 4/2.
+            for (int a = 1; a < zahl; a = a + iterator)
+            {
+                stelle = 0;
+                anzahl = 0;
+
+                part = "";
+                part4 = "";
+                part5 = "";
+                part6 = "";
+                part7 = "";
+                part10 = "";
+
+                this.int106++;
+
+                while (!part.Equals(StdMethoden.RecDel))
+                {
+                    part = Zeile.Substring(stelle, 1);
+                    stelle++;
+                    if (part.Equals(StdMethoden.ParDel))
+                    {
+                        anzahl++;
+                    }
+                    else
+                    {
+                        if (anzahl == 3)
+                        {
+                            part10 += part; //Z
+                        }
+                        if (anzahl == 2 * a + 2 + faktor)
+                        {
+                            part4 += part; //X1
+                        }
+                        if (anzahl == 2 * a + 3 + faktor)
+                        {
+                            part5 += part; //Y1
+                        }
+                        if (anzahl == 2 * a + 4 + faktor)
+                        {
+                            part6 += part; //X2
+                        }
+                        if (anzahl == 2 * a + 5 + faktor)
+                        {
+                            // The record delimiter ends the last field, so it must not become part
+                            // of the final Y value.
+                            if (!part.Equals(StdMethoden.RecDel))
+                                part7 += part;
+                        }
+                    }
+                }
+                this.PA0[this.int106] = new Punkt(StdMethoden.Zahlberechnen(part4), StdMethoden.Zahlberechnen(part5), StdMethoden.Zahlberechnen(part10));
+
+                this.PA1[this.int106] = new Punkt(StdMethoden.Zahlberechnen(part6), StdMethoden.Zahlberechnen(part7), StdMethoden.Zahlberechnen(part10));
+
+                int[] darParam = StdMethoden.Darstellungsparameter(Nummer, str);
+                this.KoordArray.SetValue(darParam[0], this.int106, 4);  //Farbe
+                this.KoordArray.SetValue(darParam[1], this.int106, 5);
+                this.KoordArray.SetValue(darParam[2], this.int106, 6);
+                this.KoordArray.SetValue(darParam[7], this.int106, 7);  //Sichtbar/Unsichtbar
+                this.KoordArray.SetValue(StdMethoden.to_int(Nummer), this.int106, 8);
+
+                int dex = 0;
+                int ge = 0;
+                bool zeichnen = false;
+
+                if (darParam[8] == 1 || darParam[8] == 3)
+                {
+                    // When the directory number appears in column 8 or 9 of DimenArray, columns 10
+                    // and 11 give the view and transform. If several rows match, the last match
+                    // wins.
+                    for (int b = 1; b <= Arrayanzahl; b++)
+                    {
+                        if (this.DimenArray.GetValue(b, 8).Equals(Nummer) || this.DimenArray.GetValue(b, 9).Equals(Nummer))
+                        {
+                            dex = StdMethoden.to_int((string)DimenArray.GetValue(b, 10));
+                            ge = StdMethoden.to_int((string)DimenArray.GetValue(b, 11));
+                            zeichnen = true;
+                        }
+                    }
+
+                    int[] param;
+
+                    if (zeichnen == false)
+                    {
+                        param = this.W230.getParameterDE230((int)this.KoordArray.GetValue(this.int106, 8));
+
+                        if (param[0] > 0)
+                            dex = param[0];
+                        if (param[1] > 0)
+                            ge = param[1];
+                        zeichnen = true;
+                    }
+                    if (zeichnen == false)
+                    {
+                        param = this.W228.getParameterGE((int)this.KoordArray.GetValue(this.int106, 8));
+
+                        if (param[0] > 0)
+                            dex = param[0];
+                        if (param[1] > 0)
+                            ge = param[1];
+                        zeichnen = true;
+                    }
+                    if (zeichnen == false)
+                    {
+                        param = this.W102.getParameterDE102((int)this.KoordArray.GetValue(this.int106, 8));
+
+                        if (param[0] > 0)
+                            dex = param[0];
+                        if (param[1] > 0)
+                            ge = param[1];
+                    }
+                }
+                // The entity's own transform comes first, then its view clip, unless that view is
+                // the one already found. The looked-up transform and view follow, in the same
+                // order as in I104.umwandeln.
+                if (darParam[3] != 0 || darParam[4] != 0)
+                {
+                    if (darParam[4] != 0)
+                    {
+                        this.PA0[this.int106] = this.W124.transform(darParam[4], this.PA0[this.int106]);
+                        this.PA1[this.int106] = this.W124.transform(darParam[4], this.PA1[this.int106]);
+                    }
+                    if (darParam[3] != 0 && darParam[3] != dex)
+                    {
+                        this.PA0[this.int106] = this.W410.clip(darParam[3], this.PA0[this.int106]);
+                        this.PA1[this.int106] = this.W410.clip(darParam[3], this.PA1[this.int106]);
+                    }
+                }
+                if (dex != 0 || ge != 0)
+                {
+                    if (ge != 0)
+                    {
+                        this.PA0[this.int106] = this.W124.transform(ge, this.PA0[this.int106]);
+                        this.PA1[this.int106] = this.W124.transform(ge, this.PA1[this.int106]);
+                    }
+                    if (dex != 0)
+                    {
+                        this.PA0[this.int106] = this.W410.clip(dex, this.PA0[this.int106]);
+                        this.PA1[this.int106] = this.W410.clip(dex, this.PA1[this.int106]);
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// Form 12 carries 3D points. For segment b, start X, Y, Z and end X, Y, Z are fields 3b to
+        /// 3b+5 plus faktor. Example: b=1 reads fields 3 to 8.
+        /// </summary>
+        private void linie2(int zahl, string Zeile, string Nummer, string str, int iterator, int faktor)
+        {
+            // Display parameters are fetched once for the whole entity, because every segment
+            // shares the same directory entry.
+            int[] darParam = StdMethoden.Darstellungsparameter(Nummer, str);
+            for (int b = 1; b < zahl; b = b + iterator)
+            {
+                int anzahl = 0;
+                string part = "";
+                string part4 = "";
+                string part5 = "";
+                string part6 = "";
+                string part7 = "";
+                string part8 = "";
+                string part9 = "";
+
+                this.int106++;
+
+                for (int a = 0; a < Zeile.Length; a++)
+                {
+                    part = Zeile.Substring(a, 1);
+
+                    if (part.Equals(StdMethoden.ParDel))
+                    {
+                        anzahl++;
+                    }
+                    else
+                    {
+                        if (anzahl == 3 * b + faktor)
+                        {
+                            part4 += part;
+                        }
+                        if (anzahl == 3 * b + 1 + faktor)
+                        {
+                            part5 += part;
+                        }
+                        if (anzahl == 3 * b + 2 + faktor)
+                        {
+                            part6 += part;
+                        }
+
+                        if (anzahl == 3 * b + 3 + faktor)
+                        {
+                            part7 += part;
+
+                        }
+                        if (anzahl == 3 * b + 4 + faktor)
+                        {
+                            part8 += part;
+                        }
+                        if (anzahl == 3 * b + 5 + faktor)
+                        {
+                            if (!part.Equals(StdMethoden.RecDel))
+                                part9 += part;
+                        }
+                    }
+                }
+                this.PA0[this.int106] = new Punkt(StdMethoden.Zahlberechnen(part4), StdMethoden.Zahlberechnen(part5), StdMethoden.Zahlberechnen(part6));
+                this.PA1[this.int106] = new Punkt(StdMethoden.Zahlberechnen(part7), StdMethoden.Zahlberechnen(part8), StdMethoden.Zahlberechnen(part9));
+
+                this.KoordArray.SetValue(darParam[0], this.int106, 4);  //Farbe
+                this.KoordArray.SetValue(darParam[1], this.int106, 5);
+                this.KoordArray.SetValue(darParam[2], this.int106, 6);
+                this.KoordArray.SetValue(darParam[7], this.int106, 7);  //Sichtbar/Unsichtbar
+                this.KoordArray.SetValue(StdMethoden.to_int(Nummer), this.int106, 8);
+
+                int dex = 0;
+                int ge = 0;
+                bool zeichnen = false;
+
+                if (darParam[8] == 1 || darParam[8] == 3)
+                {
+                    for (int c = 1; c <= Arrayanzahl; c++)
+                    {
+                        if (this.DimenArray.GetValue(c, 8).Equals(Nummer) || this.DimenArray.GetValue(c, 9).Equals(Nummer))
+                        {
+                            dex = StdMethoden.to_int((string)DimenArray.GetValue(c, 10));
+                            ge = StdMethoden.to_int((string)DimenArray.GetValue(c, 11));
+                            zeichnen = true;
+                        }
+                    }
+
+                    int[] param;
+
+                    if (zeichnen == false)
+                    {
+                        param = this.W228.getParameterGE((int)this.KoordArray.GetValue(this.int106, 8));
+
+                        if (param[0] > 0)
+                            dex = param[0];
+                        if (param[1] > 0)
+                            ge = param[1];
+                        zeichnen = true;
+                    }
+                    if (zeichnen == false)
+                    {
+                        param = this.W102.getParameterDE102((int)this.KoordArray.GetValue(this.int106, 8));
+
+                        if (param[0] > 0)
+                            dex = param[0];
+                        if (param[1] > 0)
+                            ge = param[1];
+                    }
+                }
+                if (darParam[3] != 0 || darParam[4] != 0)
+                {
+                    if (darParam[4] != 0)
+                    {
+                        this.PA0[this.int106] = this.W124.transform(darParam[4], this.PA0[this.int106]);
+                        this.PA1[this.int106] = this.W124.transform(darParam[4], this.PA1[this.int106]);
+                    }
+                    if (darParam[3] != 0 && darParam[3] != dex)
+                    {
+                        this.PA0[this.int106] = this.W410.clip(darParam[3], this.PA0[this.int106]);
+                        this.PA1[this.int106] = this.W410.clip(darParam[3], this.PA1[this.int106]);
+                    }
+                }
+                if (dex != 0 || ge != 0)
+                {
+                    if (ge != 0)
+                    {
+                        this.PA0[this.int106] = this.W124.transform(ge, this.PA0[this.int106]);
+                        this.PA1[this.int106] = this.W124.transform(ge, this.PA1[this.int106]);
+                    }
+                    if (dex != 0)
+                    {
+                        this.PA0[this.int106] = this.W410.clip(dex, this.PA0[this.int106]);
+                        this.PA1[this.int106] = this.W410.clip(dex, this.PA1[this.int106]);
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// This scans the directory section for "D" followed by the pointer in the sequence
+        /// columns. It returns the form code found on the next line, or 0 when nothing matches, in
+        /// which case no lines are created.
+        /// </summary>
+        private int ueberpruefen(string Nummer, string str)
+        {
+            string part = "";
+            string find;
+
+            int i = 72;
+
+            int darstellungsnr = 0;
+
+            int laenge = str.Length;
+
+            find = "D" + Nummer;
+
+            for (; i < laenge; i = i + 81)
+            {
+                part = str.Substring(i, 8);
+
+                if (part.Equals(find))
+                {
+                    // Two-digit forms are matched on seven characters. Forms 2x and 3x are matched
+                    // on six characters, so any form from 20 to 29 becomes 20, and any from 30 to
+                    // 39 becomes 30. Forms 11 and 12 are tested first.
+                    if (str.Substring(i + 42, 7).Equals("     11"))
+                    {
+                        darstellungsnr = 11;
+                        break;
+                    }
+                    else if (str.Substring(i + 42, 7).Equals("     12"))
+                    {
+                        darstellungsnr = 12;
+                        break;
+                    }
+                    else if (str.Substring(i + 42, 6).Equals("     2"))
+                    {
+                        darstellungsnr = 20;
+                        break;
+                    }
+                    else if (str.Substring(i + 42, 6).Equals("     3"))
+                    {
+                        darstellungsnr = 30;
+                        break;
+                    }
+                    else if (str.Substring(i + 42, 7).Equals("     40"))
+                    {
+                        darstellungsnr = 40;
+                        break;
+                    }
+                    else if (str.Substring(i + 42, 7).Equals("     63"))
+                    {
+                        darstellungsnr = 63;
+                        break;
+                    }
+                }
+            }
+            return darstellungsnr;
+        }
+        private void I106_koord_umw()
+        {
+            // Rows 1 to Anzahl are converted. Each PA0 and PA1 entry must have been set by then,
+            // otherwise the access fails.
+            for (int a = 1; a <= this.Anzahl; a++)
+            {
+                // Same mapping as in I104: x' = (x - XC) * MULTI and y' = (YC - y) * MULTI,
+                // truncated to int.
+                this.KoordArray.SetValue((int)((PA0[a].x - StdMethoden.XC) * StdMethoden.MULTI), a, 0);
+                this.KoordArray.SetValue((int)((StdMethoden.YC - PA0[a].y) * StdMethoden.MULTI), a, 1);
+                this.KoordArray.SetValue((int)((PA1[a].x - StdMethoden.XC) * StdMethoden.MULTI), a, 2);
+                this.KoordArray.SetValue((int)((StdMethoden.YC - PA1[a].y) * StdMethoden.MULTI), a, 3);
+            }
+        }
+    }
+}

@@ -1,0 +1,127 @@
+using System;
+
+namespace IgesViewer
+{
+	public partial class I308
+	{
+		private Array AArray;
+		private Array PArray;
+		private string[] NArray;
+		private int Anzahl = 0;
+		private int Groesse = 0;
+		private I408 W408;
+		private int int308 = 0;
+
+		/// <summary>
+		/// The counting pass has to come first because it sizes the arrays the reading pass fills.
+		/// </summary>
+		public I308(string str, string str2, I408 B408)
+		{
+			this.W408 = B408;
+			this.I308_anzahl(str);
+			this.I308_suchen(str, str2);
+		}
+
+		/// <summary>
+		/// Returns seven values: [0] is the pointer stored for the group that contains c, or -1
+		/// when no group contains it, and [1..6] are the transform values from I408 for that group.
+		/// </summary>
+		protected internal double[] getTransDE308(int c)
+		{
+			double [] a = new double [7];
+			double [] b = new double [6];
+			int d;
+			int e;
+			int f;
+			int g;
+			d = 0;
+			a[0] = -1;
+			// When c is not found the defaults stay in place: pointer -1 and 1 in the last slot.
+			a[6] = 1;
+			b[5] = 1;
+			if (this.Anzahl > 0)
+			{
+				for (e = 1; e <= this.Anzahl; ++e)
+				{
+					// Column 1 holds the member count and columns 2..count+1 hold the member
+					// pointers.
+					if ((int) this.AArray.GetValue(e, 1) > 0)
+					{
+						for (f = 2; f <= ((int) this.AArray.GetValue(e, 1) + 1); ++f)
+						{
+							if (c == (int)this.AArray.GetValue(e, f))
+							{
+								// The break only ends the inner loop, so when c belongs to several
+								// groups the last one wins.
+								d = e;
+								break;
+							}
+						}
+					}
+				}
+				if (d > 0)
+				{
+					a[0] = (int) this.PArray.GetValue(d, 6);
+					b = this.W408.getTransDE408((int) this.PArray.GetValue(d, 7));
+					for (g = 1; g < 7; g++)
+					{
+						a[g] = b[g - 1];
+					}
+				}
+			}
+			return a;
+		}
+
+		private void I308_anzahl(string str)
+		{
+			string a ;
+			string b = "";
+			int d;
+			int c =0;
+			int e = str.Length;
+			for (d = 0; d < e; d = d + 81)
+			{
+				a = str.Substring(d, 4);
+				if (a.Equals("308,"))
+				{
+					b = str.Substring(d, 64);
+					// Groesse becomes the largest member count, so each AArray row has room for
+					// the count column plus every member.
+					c = this.z_auslesen(b);
+					++this.Anzahl;
+					if (c > this.Groesse)
+					{
+						this.Groesse = c;
+					}
+				}
+			}
+			this.NArray = new string[this.Anzahl + 1];
+			this.AArray = Array.CreateInstance(typeof( int), this.Anzahl + 1, this.Groesse + 2);
+			this.PArray = Array.CreateInstance(typeof( int), this.Anzahl + 1, 8);
+		}
+
+
+		private void I308_suchen(string str, string str2)
+		{
+			string a;
+			string b = "";
+			string c = "";
+			int d = 0;
+			int e;
+			int f = str.Length;
+			for (e = 0; e < f; e = e + 81)
+			{
+				a = str.Substring(e, 4);
+				if (a.Equals("308,"))
+				{
+					// The seven characters at offset 65 hold the entry number of the record.
+					c = str.Substring(e + 65, 7);
+					b = StdMethoden.Zeile_auslesen(c, str);
+					d = this.z_auslesen(b);
+					this.I308_auslesen(str2, b, c, d);
+				}
+			}
+		}
+
+	}
+}

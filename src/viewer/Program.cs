@@ -1,0 +1,24 @@
+using System;
+using System.Windows.Forms;
+using IgesViewer;
+
+namespace viewer
+{
+
+    class Program
+    {
+        private I001_IG3 IG3;
+
+        /// <summary>
+        /// Windows Forms needs the UI thread in a single-threaded apartment for clipboard,
+        /// drag-and-drop and common dialogs.
+        /// </summary>
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new I001_IG3());
+        }
+    }
+}

@@ -563,5 +563,11 @@ namespace IgesViewer
                 this.KoordArray.SetValue((int)((StdMethoden.YC - PA1[a].y) * StdMethoden.MULTI), a, 3);
             }
         }
+
+        // LUECKE: vorlaeufiger Platzhalter, wird durch die echte Methode ersetzt
+        protected internal System.Drawing.Point[] getKoordinaten106(int c)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -4,7 +4,6 @@ namespace IgesViewer
     using System.IO;
     using System.Text;
     using System.Drawing;
-    using Rat;
     using System.Drawing.Drawing2D;
 
     public class StdMethoden
@@ -188,12 +187,11 @@ namespace IgesViewer
 		 if(Z.Length==0)
 		   return 0;
          // Fortran exponent letters d/D are turned into e, and the decimal point becomes a comma,
-         // so Double.Parse reads the value in a culture that uses a decimal comma. Under a culture
-         // using a point this parse yields a different number.
+         // so Double.Parse reads the value in the German culture, whatever the machine's culture.
          Z = Z.Replace('d','e');
          Z = Z.Replace('D','e');
 		 Z = Z.Replace('.', ',');
-        return Double.Parse(Z);
+        return Double.Parse(Z, new System.Globalization.CultureInfo("de-DE"));
     }
  
      //Nummer in Paramterdata umwandeln

@@ -7,7 +7,7 @@ namespace viewer
 
     class Program
     {
-        private I001_IG3 IG3;
+        private Startmaske IG3;
 
         /// <summary>
         /// Windows Forms needs the UI thread in a single-threaded apartment for clipboard,
@@ -18,7 +18,7 @@ namespace viewer
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new I001_IG3());
+            Application.Run(new Startmaske());
         }
     }
 }

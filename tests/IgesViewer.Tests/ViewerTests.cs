@@ -25,6 +25,18 @@ namespace IgesViewer.Tests
         }
 
         [Fact]
+        public void Bedienung_und_Info_lassen_sich_oeffnen()
+        {
+            using (var bedienung = new Bedienung())
+            using (var fenster = new info())
+            {
+                Assert.Contains("rechte Taste", string.Concat(bedienung.Controls.Cast<Control>().Select(c => c.Text)));
+                Assert.NotNull(fenster.Icon);
+                Assert.NotNull(fenster.Controls.OfType<PictureBox>().Single().Image);
+            }
+        }
+
+        [Fact]
         public void Linien_werden_an_ihren_Koordinaten_gezeichnet()
         {
             using (var z = new Zeichner("linien.igs"))

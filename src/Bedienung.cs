@@ -46,28 +46,28 @@ namespace IgesViewer
 			// 
 			this.label2.Location = new System.Drawing.Point(8, 64);
 			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(384, 296);
+			this.label2.Size = new System.Drawing.Size(384, 232);
 			this.label2.TabIndex = 1;
 			this.label2.Text = "Menü Datei:\n" +
-				"   Öffnen - eine IGES-Datei (ASCII-Format) laden und zeichnen\n" +
-				"   Hintergrund - Hintergrundfarbe wählen\n" +
-				"   Beenden - das Programm schließen\n\n" +
+				"   Öffnen: eine IGES-Datei (ASCII-Format) laden und zeichnen\n" +
+				"   Hintergrund: Hintergrundfarbe wählen\n" +
+				"   Beenden: das Programm schließen\n\n" +
 				"Maus:\n" +
-				"   linke Taste ziehen - Zeichnung verschieben\n" +
-				"   rechte Taste nach rechts ziehen - vergrößern\n" +
-				"   rechte Taste nach links ziehen - verkleinern\n" +
-				"   mittlere Taste klicken - angeklickten Punkt in die Mitte setzen\n\n" +
+				"   linke Taste ziehen: Zeichnung verschieben\n" +
+				"   rechte Taste nach rechts ziehen: vergrößern\n" +
+				"   rechte Taste nach links ziehen: verkleinern\n" +
+				"   mittlere Taste klicken: angeklickten Punkt in die Mitte setzen\n\n" +
 				"Tasten:\n" +
-				"   r - Ansicht zurücksetzen\n" +
-				"   + / - - vergrößern / verkleinern\n" +
-				"   * / / - in größeren Schritten vergrößern / verkleinern\n" +
-				"   s - Hintergrund zwischen Schwarz und Hellgrau wechseln";
+				"   r: Ansicht zurücksetzen\n" +
+				"   + und -: vergrößern und verkleinern\n" +
+				"   * und /: in größeren Schritten vergrößern und verkleinern\n" +
+				"   s: Hintergrund zwischen Schwarz und Hellgrau wechseln";
 			// 
 			// Bedienung
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.BackColor = System.Drawing.SystemColors.Info;
-			this.ClientSize = new System.Drawing.Size(400, 368);
+			this.ClientSize = new System.Drawing.Size(400, 304);
 			this.Controls.Add(this.label2);
 			this.Controls.Add(this.label1);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

@@ -564,10 +564,42 @@ namespace IgesViewer
             }
         }
 
-        // LUECKE: vorlaeufiger Platzhalter, wird durch die echte Methode ersetzt
+        /// <summary>
+        /// Returns the screen points of the lines with directory number c, in row order, as the
+        /// boundary polygon for I230.draw230; null when no row has c. A line that starts where the
+        /// previous one ended adds only its end point, so chained forms give each point once.
+        /// </summary>
         protected internal System.Drawing.Point[] getKoordinaten106(int c)
         {
-            throw new NotImplementedException();
+            int zahl = 0;
+            int k = 0;
+
+            for (int a = 1; a <= this.Anzahl; a++)
+            {
+                if ((int)this.KoordArray.GetValue(a, 8) == c)
+                    zahl++;
+            }
+            if (zahl == 0)
+                return null;
+
+            Point[] punkte = new Point[2 * zahl];
+            for (int a = 1; a <= this.Anzahl; a++)
+            {
+                if ((int)this.KoordArray.GetValue(a, 8) == c)
+                {
+                    Point anfang = new Point((int)this.KoordArray.GetValue(a, 0), (int)this.KoordArray.GetValue(a, 1));
+                    if (k == 0 || !punkte[k - 1].Equals(anfang))
+                    {
+                        punkte[k] = anfang;
+                        k++;
+                    }
+                    punkte[k] = new Point((int)this.KoordArray.GetValue(a, 2), (int)this.KoordArray.GetValue(a, 3));
+                    k++;
+                }
+            }
+            this.polyPoints = new Point[k];
+            Array.Copy(punkte, this.polyPoints, k);
+            return this.polyPoints;
         }
     }
 }

@@ -19,6 +19,7 @@ namespace IgesViewer
 		public I210(string str, string str2, int anz, int Groesse)
 		{
 			Anzahl = anz;
+			this.Groesse = Groesse;
 			NArray = new int[Anzahl + 1];
 			LArray = Array.CreateInstance(typeof(int), Anzahl + 1, Groesse + 1);
 			PArray = Array.CreateInstance(typeof(int), Anzahl + 1, 7);
@@ -114,6 +115,69 @@ namespace IgesViewer
 					
 				}
 			}
+		}
+
+		/// <summary>
+		/// General Label 210: DENOTE, NL, dann NL Leader-Zeiger. NArray hält die Note, LArray die
+		/// Leader in den Spalten 0 bis NL-1, PArray die Darstellungswerte aus dem Directory:
+		/// 0 Farbe, 1 Linienart, 2 Linienstärke, 3 Sichtbarkeit, 4 Form, 5 View, 6 Transformation.
+		/// </summary>
+		private void I210_auslesen(string str2, string Zeile, string Nummer, int NL)
+		{
+			string d = "";
+			string Note = "";
+			string[] Leader = new string[NL];
+
+			int DRP = 0;
+
+			int210++;
+
+			for(int k = 0; k < NL; k++)
+			{
+				Leader[k] = "";
+			}
+
+			for(int i = 0; i < Zeile.Length; i++)
+			{
+				d = Zeile.Substring(i, 1);
+
+				if(d.Equals(StdMethoden.ParDel))
+				{
+					DRP++;
+				}
+				else
+				{
+					if(!d.Equals(StdMethoden.RecDel))
+					{
+						if(DRP == 1)
+						{
+							Note = Note + d;
+						}
+						// Feld 2 ist NL, die Leader folgen ab Feld 3.
+						if(DRP >= 3 && DRP < 3 + NL)
+						{
+							Leader[DRP - 3] = Leader[DRP - 3] + d;
+						}
+					}
+				}
+			}
+
+			NArray[int210] = StdMethoden.to_int(Note);
+
+			for(int k = 0; k < NL; k++)
+			{
+				LArray.SetValue(StdMethoden.to_int(Leader[k]), int210, k);
+			}
+
+			int[] intArray1 = StdMethoden.Darstellungsparameter(Nummer, str2);
+
+			PArray.SetValue(intArray1[0], int210, 0);
+			PArray.SetValue(intArray1[1], int210, 1);
+			PArray.SetValue(intArray1[2], int210, 2);
+			PArray.SetValue(intArray1[7], int210, 3);
+			PArray.SetValue(intArray1[5], int210, 4);
+			PArray.SetValue(intArray1[3], int210, 5);
+			PArray.SetValue(intArray1[4], int210, 6);
 		}
 	}
 }

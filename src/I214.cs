@@ -1468,6 +1468,91 @@ namespace IgesViewer
 		}
 		
 		/// <summary>
+		/// Kreisbogen für einen Leader der Winkelbemaßung Anzeige (202). Aus deren Parametern in B
+		/// kommen der Scheitel XV, YV (Felder 4, 5) und der Radius R (Feld 6); der Scheitel erhält
+		/// die Transformation und View aus dem Directory-Eintrag der 202 in BA, wie die Leader sie
+		/// über die Bemaßungstabelle erhalten. PAD1 ist der Scheitel, PAD0 die linke obere Ecke des
+		/// Quadrats um den Kreis, DArray seine Seite 2R. KoordDArray Spalte 3 ist der Startwinkel
+		/// bei der Spitze (xd, yd), Spalte 4 der kürzere Bogen bis zum Segmentende (x1, y1), beide in
+		/// ganzen Grad für DrawArc, das im Uhrzeigersinn misst, weil die Bildschirm-y nach unten
+		/// zeigt.
+		/// </summary>
+		private void angular_berechnen(double xd, double yd, double x1, double y1, string Anzeige, string str, string B, string BA, double min, int DRP, int ANr)
+		{
+			string d="";
+			string XV="";
+			string YV="";
+			string R="";
+			
+			int DP=0;
+			
+			string str202=StdMethoden.Zeile_auslesen(Anzeige, B);
+			
+			for(int i9=0; i9<str202.Length; i9++)
+			{
+				d=str202.Substring(i9, 1);
+				
+				if(d.Equals(StdMethoden.ParDel))
+				{
+					DP++;
+				}
+				else
+				{
+					switch(DP)
+					{
+						case 4:
+							XV=XV+d;
+							break;
+						case 5:
+							YV=YV+d;
+							break;
+						case 6:
+							R=R+d;
+							break;
+						default:
+							break;
+					}
+				}
+			}
+			
+			PAD1[int214D]=new Punkt(StdMethoden.Zahlberechnen(XV), StdMethoden.Zahlberechnen(YV), 0.0);
+			double Radius=StdMethoden.Zahlberechnen(R);
+			
+			int[] intArray1=StdMethoden.Darstellungsparameter(Anzeige, BA);
+			
+			if(intArray1[4]!=0)
+			{
+				PAD1[int214D]=W124.transform(intArray1[4], PAD1[int214D]);
+			}
+			if(intArray1[3]!=0)
+			{
+				PAD1[int214D]=W410.clip(intArray1[3], PAD1[int214D]);
+				Radius=Radius*W410.getScale(intArray1[3]);
+			}
+			
+			PAD0[int214D]=new Punkt(PAD1[int214D].x-Radius, PAD1[int214D].y+Radius);
+			DArray[int214D]=2.0*Radius;
+			
+			// Winkel im Modell gegen den Uhrzeigersinn; auf dem Bildschirm mit umgekehrtem
+			// Vorzeichen.
+			double Anfang=Math.Atan2(yd-PAD1[int214D].y, xd-PAD1[int214D].x)*180.0/Math.PI;
+			double Ende=Math.Atan2(y1-PAD1[int214D].y, x1-PAD1[int214D].x)*180.0/Math.PI;
+			double Bogen=Ende-Anfang;
+			
+			if(Bogen>180.0)
+			{
+				Bogen=Bogen-360.0;
+			}
+			if(Bogen<-180.0)
+			{
+				Bogen=Bogen+360.0;
+			}
+			
+			KoordDArray.SetValue((int)Math.Round(-Anfang), int214D, 3);
+			KoordDArray.SetValue((int)Math.Round(-Bogen), int214D, 4);
+		}
+		
+		/// <summary>
 		/// Converts model coordinates to screen pixels: x' = (x - XC)*MULTI and y' = (YC -
 		/// y)*MULTI. The y axis is flipped because screen y grows downward. For example, with
 		/// XC=10, YC=20 and MULTI=2, the point (15,5) becomes (10,30).

@@ -104,6 +104,72 @@ namespace IgesViewer
                 }
             }
         }
+        /// <summary>
+        /// Reads A, B, C, D, E, F, ZT, X1, Y1, X2, Y2 (fields 1 to 11). The coefficients go to
+        /// columns 0 to 5 of C, the start point (X1, Y1, ZT) to PA and the end point (X2, Y2, ZT)
+        /// to PE, all in the row whose display values I104_suchen has just set.
+        /// </summary>
+        private void linie(string Zeile, string Nummer)
+        {
+            int i = 0;
+            string zahl = "";
+            string A = "";
+            string B = "";
+            string CK = "";
+            string D = "";
+            string E = "";
+            string F = "";
+            string ZT = "";
+            string X1 = "";
+            string Y1 = "";
+            string X2 = "";
+            string Y2 = "";
+
+            // Pre-increment: the row is int104 + 1, and draw104 runs up to int104.
+            this.int104++;
+
+            for (int j = 0; j < Zeile.Length; j++)
+            {
+                zahl = Zeile.Substring(j, 1);
+                if (zahl.Equals(StdMethoden.ParDel)) i++;
+                else switch (i)
+                    {
+                        case 1: A = A + zahl;
+                            break;
+                        case 2: B = B + zahl;
+                            break;
+                        case 3: CK = CK + zahl;
+                            break;
+                        case 4: D = D + zahl;
+                            break;
+                        case 5: E = E + zahl;
+                            break;
+                        case 6: F = F + zahl;
+                            break;
+                        case 7: ZT = ZT + zahl;
+                            break;
+                        case 8: X1 = X1 + zahl;
+                            break;
+                        case 9: Y1 = Y1 + zahl;
+                            break;
+                        case 10: X2 = X2 + zahl;
+                            break;
+                        case 11:
+                            if (!(zahl.Equals(StdMethoden.RecDel))) Y2 = Y2 + zahl;
+                            break;
+                    }
+            }
+
+            this.C.SetValue(StdMethoden.Zahlberechnen(A), this.int104, 0);
+            this.C.SetValue(StdMethoden.Zahlberechnen(B), this.int104, 1);
+            this.C.SetValue(StdMethoden.Zahlberechnen(CK), this.int104, 2);
+            this.C.SetValue(StdMethoden.Zahlberechnen(D), this.int104, 3);
+            this.C.SetValue(StdMethoden.Zahlberechnen(E), this.int104, 4);
+            this.C.SetValue(StdMethoden.Zahlberechnen(F), this.int104, 5);
+
+            this.PA[this.int104] = new Punkt(StdMethoden.Zahlberechnen(X1), StdMethoden.Zahlberechnen(Y1), StdMethoden.Zahlberechnen(ZT));
+            this.PE[this.int104] = new Punkt(StdMethoden.Zahlberechnen(X2), StdMethoden.Zahlberechnen(Y2), StdMethoden.Zahlberechnen(ZT));
+        }
         private void conicarc(Graphics g, int nr, Pen anyPen)
         {
             Punkt AP;

@@ -101,6 +101,55 @@ namespace IgesViewer
 		}//i112_suchen
 
 
+		//procedure linie; i112_auslesen
+		//Fields: 1 CTYPE, 2 H, 3 NDIM, 4 N, 5 to N+5 the breakpoints T(1)..T(N+1), then 12
+		//coefficients per segment (AX BX CX DX AY BY CY DY AZ BZ CZ DZ) and the 12 terminal values.
+		private void linie( string Zeile , string Nummer , string str2 , int N )
+		{
+			int i = 0;
+			string zahl = "";
+			// One text per field; 6 + 13*N + 12 fields in all, field 0 being the type number.
+			string[] Feld = new string[ 18 + 13*N ];
+			for( int a = 0 ; a < Feld.Length ; a++ ) Feld[a] = "";
+
+			// Pre-increment keeps index 0 unused.
+			int112++;
+
+			for( int j = 0 ; j < Zeile.Length ; j++ )
+			{
+				zahl = Zeile.Substring( j , 1 );
+				if( zahl.Equals(StdMethoden.ParDel) ) i++;
+				else if( !(zahl.Equals(StdMethoden.RecDel)) && i < Feld.Length ) Feld[i] = Feld[i] + zahl;
+			}//for
+
+			CTYPE[int112] = StdMethoden.to_int( Feld[1] );
+			H1[int112] = StdMethoden.to_int( Feld[2] );
+			NDIM[int112] = StdMethoden.to_int( Feld[3] );
+			N1[int112] = N;
+
+			// T columns 0..N hold T(1)..T(N+1); spline takes the segment length T(j+1) - T(j).
+			for( int a = 0 ; a <= N ; a++ )
+				T.SetValue( StdMethoden.Zahlberechnen( Feld[5+a] ) , int112 , a );
+			// Segment j (from 1) fills K columns j*12-12 to j*12-1, as spline reads them.
+			for( int a = 0 ; a < N*12 ; a++ )
+				K.SetValue( StdMethoden.Zahlberechnen( Feld[6+N+a] ) , int112 , a );
+			for( int a = 0 ; a < 12 ; a++ )
+				TP.SetValue( StdMethoden.Zahlberechnen( Feld[6+13*N+a] ) , int112 , a );
+
+			//Bilden des Darstellungsparameter Arrays
+			int[] DarstAtt = StdMethoden.Darstellungsparameter( Nummer , str2 );
+
+			PArray.SetValue( DarstAtt[0] , int112 , 0 );
+			PArray.SetValue( DarstAtt[1] , int112 , 1 );
+			PArray.SetValue( DarstAtt[2] , int112 , 2 );
+			PArray.SetValue( DarstAtt[7] , int112 , 3 );
+			PArray.SetValue( DarstAtt[3] , int112 , 4 );
+			PArray.SetValue( DarstAtt[4] , int112 , 5 );
+			PArray.SetValue( DarstAtt[8] , int112 , 6 );
+			PArray.SetValue( StdMethoden.to_int(Nummer) , int112 , 7 );
+		}//linie
+
+
 		//procedure spline
 		//zeichnung von Splines hoeheren grades
 		private void spline( Graphics g , int nr , System.Drawing.Pen anyPen )
@@ -114,11 +163,11 @@ namespace IgesViewer
 
 			//aufsuchen und ermitteln der transformations-matrix für die projektion bzw reduzierung im
 			//2-dim viewer
-			if( (int)PArray.GetValue(int112,6) == 1 || (int)PArray.GetValue(int112,6) == 3 )
+			if( (int)PArray.GetValue(nr,6) == 1 || (int)PArray.GetValue(nr,6) == 3 )
 			{
 				if(!Abbruch)
 				{
-					int[] TMA = W228.getParameterGE( (int)PArray.GetValue(int112, 7) );
+					int[] TMA = W228.getParameterGE( (int)PArray.GetValue(nr, 7) );
 					if(TMA[0] > 0) ND = TMA[0];
 					if(TMA[1] > 0) NU = TMA[1];
 					Abbruch = true;
@@ -126,7 +175,7 @@ namespace IgesViewer
 
 				if(!Abbruch)
 				{
-					int[] TMA = W230.getParameterDE230( (int)PArray.GetValue(int112, 7) );
+					int[] TMA = W230.getParameterDE230( (int)PArray.GetValue(nr, 7) );
 					if(TMA[0] > 0) ND = TMA[0];
 					if(TMA[1] > 0) NU = TMA[1];
 					Abbruch = true;
@@ -134,11 +183,11 @@ namespace IgesViewer
 
 				if(!Abbruch)
 				{
-					int[] TMA = W102.getParameterDE102( (int)PArray.GetValue(int112, 7) );
+					int[] TMA = W102.getParameterDE102( (int)PArray.GetValue(nr, 7) );
 					if(TMA[0] > 0) ND = TMA[0];
 					if(TMA[1] > 0) NU = TMA[1];
 				}
-			}//if( (int)PArray.GetValue(int112,6) == 1 || (int)PArray.GetValue(int112,6) == 3 ) 
+			}//if( (int)PArray.GetValue(nr,6) == 1 || (int)PArray.GetValue(nr,6) == 3 ) 
 			
 			for( int j = 1 ; j <= N1[nr] ; j++ )
 			{

@@ -144,6 +144,101 @@ namespace IgesViewer
 		}
 
 		/// <summary>
+		/// Fields: 1 K, 2 M, 3 to 6 PROP1-4, then the K+M+2 knots T(-M)..T(N+M) with N = K-M+1,
+		/// the K+1 weights, the K+1 control points as X, Y, Z, then V(0), V(1) and the normal.
+		/// bspline draws PCX and PCY as they are, so the control points are stored after the
+		/// transform and the view of the row and in screen units.
+		/// </summary>
+		private void linie(string Zeile, string Nummer, int K, int M)
+		{
+			int i = 0;
+			string zahl = "";
+			// One text per field; field 0 is the type number.
+			string[] Feld = new string[5*K + M + 18];
+			for(int a = 0; a < Feld.Length; a++) Feld[a] = "";
+
+			// Pre-increment: the row is int126+1, whose display values I126_suchen has just set.
+			int126++;
+
+			for(int j = 0; j < Zeile.Length; j++)
+			{
+				zahl = Zeile.Substring(j, 1);
+				if(zahl.Equals(StdMethoden.ParDel)) i++;
+				else if(!(zahl.Equals(StdMethoden.RecDel)) && i < Feld.Length) Feld[i] = Feld[i] + zahl;
+			}
+
+			K1[int126] = K;
+			M1[int126] = M;
+
+			for(int a = 0; a < 4; a++)
+				PROP.SetValue(StdMethoden.to_int(Feld[3+a]), int126, a);
+
+			// T column 0 holds T(-M), as bspline starts at the first knot.
+			int knoten = 7;
+			int gewichte = knoten + K + M + 2;
+			int punkte = gewichte + K + 1;
+			int rest = punkte + 3*(K + 1);
+
+			for(int a = 0; a < K + M + 2; a++)
+				T.SetValue(StdMethoden.Zahlberechnen(Feld[knoten+a]), int126, a);
+			for(int a = 0; a <= K; a++)
+				W.SetValue(StdMethoden.Zahlberechnen(Feld[gewichte+a]), int126, a);
+
+			V0[int126] = StdMethoden.Zahlberechnen(Feld[rest]);
+			V1[int126] = StdMethoden.Zahlberechnen(Feld[rest+1]);
+			PN[int126] = new Punkt(StdMethoden.Zahlberechnen(Feld[rest+2]), StdMethoden.Zahlberechnen(Feld[rest+3]), StdMethoden.Zahlberechnen(Feld[rest+4]));
+
+			//Auffinden der Transformationsmatrix und des Views ueber die Directory-Nummer (Spalte 6)
+			int ND = 0;
+			int NU = 0;
+			bool Abbruch = false;
+			int[] TMA;
+
+			if((int)PArray.GetValue(int126, 7) == 1 || (int)PArray.GetValue(int126, 7) == 3)
+			{
+				if(!Abbruch)
+				{
+					TMA = W228.getParameterGE((int)PArray.GetValue(int126, 6));
+					if(TMA[0] > 0) ND = TMA[0];
+					if(TMA[1] > 0) NU = TMA[1];
+					Abbruch = true;
+				}
+
+				if(!Abbruch)
+				{
+					TMA = W102.getParameterDE102((int)PArray.GetValue(int126, 6));
+					if(TMA[0] > 0) ND = TMA[0];
+					if(TMA[1] > 0) NU = TMA[1];
+				}
+			}
+
+			for(int a = 0; a <= K; a++)
+			{
+				Punkt P = new Punkt(StdMethoden.Zahlberechnen(Feld[punkte+3*a]), StdMethoden.Zahlberechnen(Feld[punkte+3*a+1]), StdMethoden.Zahlberechnen(Feld[punkte+3*a+2]));
+
+				// Own transform (column 5), then own view (column 4) unless it is ND, then NU and
+				// ND, in the order used for lines.
+				if((int)PArray.GetValue(int126, 4) != 0 || (int)PArray.GetValue(int126, 5) != 0)
+				{
+					if((int)PArray.GetValue(int126, 5) != 0)
+						P = W124.transform((int)PArray.GetValue(int126, 5), P);
+					if((int)PArray.GetValue(int126, 4) != 0 && (int)PArray.GetValue(int126, 4) != ND)
+						P = W410.clip((int)PArray.GetValue(int126, 4), P);
+				}
+				if(ND != 0 || NU != 0)
+				{
+					if(NU != 0) P = W124.transform(NU, P);
+					if(ND != 0) P = W410.clip(ND, P);
+				}
+
+				// Screen units: x' = (x - XC) * MULTI, y' = (YC - y) * MULTI.
+				PCX.SetValue((P.x - StdMethoden.XC) * StdMethoden.MULTI, int126, a);
+				PCY.SetValue((StdMethoden.YC - P.y) * StdMethoden.MULTI, int126, a);
+				PCZ.SetValue(P.z, int126, a);
+			}
+		}
+
+		/// <summary>
 		/// Evaluates the curve at 21 evenly spaced parameter samples and joins them with 20
 		/// straight segments.
 		/// </summary>
@@ -163,8 +258,9 @@ namespace IgesViewer
 
 			for(int k=0; k<=N_n; k++)
 			{
-				// Example: with N_n = 20 and a span of 2.0, k = 5 gives v = 0.5.
-				v = (double) k /(double) N_n * (V1[nr] -V0[nr]);
+				// v runs from V(0) to V(1). Example: with N_n = 20, V(0) = 1 and V(1) = 3, k = 5 gives
+				// v = 1.5.
+				v = V0[nr] + (double) k /(double) N_n * (V1[nr] -V0[nr]);
 
 				// Keep the previous sample's screen point so that a segment can run from it to the
 				// new one.

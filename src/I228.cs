@@ -217,5 +217,53 @@ namespace IgesViewer
                 }
             }
         }
+        private void I228_auslesen( string str2, string Zeile, string Nummer, int b, int c )
+        {
+            string zahl = "";
+            string DENOTE = "";
+            string[] GEOM = new string[ b ];
+            string[] LEAD = new string[ c ];
+            int i = 0;
+
+            // Pre-increment keeps row 0 unused.
+            int228++;
+
+            // Field 1 is the note, 2 the count b, 3 to 2+b the geometry, 3+b the count c and
+            // 4+b to 3+b+c the leaders.
+            for ( int j = 0; j < Zeile.Length; j++ )
+            {
+                zahl = Zeile.Substring( j, 1 );
+                if ( zahl.Equals( StdMethoden.ParDel ) ) i++;
+                else if ( !zahl.Equals( StdMethoden.RecDel ) )
+                {
+                    if ( i == 1 )
+                        DENOTE = DENOTE + zahl;
+                    else if ( i >= 3 && i <= 2 + b )
+                        GEOM[ i - 3 ] = GEOM[ i - 3 ] + zahl;
+                    else if ( i >= 4 + b && i <= 3 + b + c )
+                        LEAD[ i - 4 - b ] = LEAD[ i - 4 - b ] + zahl;
+                }
+            }
+
+            NArray[ int228 ] = StdMethoden.to_int( DENOTE );
+            for ( int k = 0; k < b; k++ )
+            {
+                AArray.SetValue( StdMethoden.to_int( GEOM[ k ] ), int228, k );
+            }
+            for ( int k = 0; k < c; k++ )
+            {
+                LArray.SetValue( StdMethoden.to_int( LEAD[ k ] ), int228, k );
+            }
+
+            //Darstellungsparameter aus dem Directory
+            int[] A = StdMethoden.Darstellungsparameter( Nummer, str2 );
+            PArray.SetValue( A[0], int228, 0 );
+            PArray.SetValue( A[1], int228, 1 );
+            PArray.SetValue( A[2], int228, 2 );
+            PArray.SetValue( A[7], int228, 3 );
+            PArray.SetValue( A[5], int228, 4 );
+            PArray.SetValue( A[3], int228, 5 );
+            PArray.SetValue( A[4], int228, 6 );
+        }
     }
 }

@@ -187,6 +187,65 @@ namespace IgesViewer
                 }
             }
         }
+        private void I230_auslesen( string str, string Zeile, string Nummer, int N )
+        {
+            string zahl = "";
+            string EXTB = "";
+            string PTRN = "";
+            string PX = "";
+            string PY = "";
+            string PZ = "";
+            string DIST = "";
+            string ANGLE = "";
+            string[] ISLE = new string[ N ];
+            int i = 0;
+
+            // Pre-increment keeps row 0 unused.
+            int230++;
+
+            // Fields 1 to 8 are EXTB, PTRN, PX, PY, PZ, DIST, ANGLE and N, then the N islands.
+            for ( int j = 0; j < Zeile.Length; j++ )
+            {
+                zahl = Zeile.Substring( j, 1 );
+                if ( zahl.Equals( StdMethoden.ParDel ) ) i++;
+                else if ( !zahl.Equals( StdMethoden.RecDel ) )
+                    switch ( i )
+                    {
+                        case 1 : EXTB = EXTB + zahl;
+                                 break;
+                        case 2 : PTRN = PTRN + zahl;
+                                 break;
+                        case 3 : PX = PX + zahl;
+                                 break;
+                        case 4 : PY = PY + zahl;
+                                 break;
+                        case 5 : PZ = PZ + zahl;
+                                 break;
+                        case 6 : DIST = DIST + zahl;
+                                 break;
+                        case 7 : ANGLE = ANGLE + zahl;
+                                 break;
+                        default :
+                            if ( i >= 9 && i <= 8 + N )
+                                ISLE[ i - 9 ] = ISLE[ i - 9 ] + zahl;
+                            break;
+                    }
+            }
+
+            LArray.SetValue( StdMethoden.to_int( EXTB ), int230, 0 );
+            LArray.SetValue( StdMethoden.to_int( PTRN ), int230, 1 );
+            LArray.SetValue( N, int230, 2 );
+            for ( int k = 0; k < N; k++ )
+            {
+                LArray.SetValue( StdMethoden.to_int( ISLE[ k ] ), int230, k + 3 );
+            }
+
+            AArray.SetValue( StdMethoden.Zahlberechnen( PX ), int230, 0 );
+            AArray.SetValue( StdMethoden.Zahlberechnen( PY ), int230, 1 );
+            AArray.SetValue( StdMethoden.Zahlberechnen( PZ ), int230, 2 );
+            AArray.SetValue( StdMethoden.Zahlberechnen( DIST ), int230, 3 );
+            AArray.SetValue( StdMethoden.Zahlberechnen( ANGLE ), int230, 4 );
+        }
         /// <summary>
         /// c is the fill style; each case draws a small tile that TextureBrush repeats across the
         /// area, so lines meeting at the tile edges give a continuous pattern.

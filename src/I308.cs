@@ -123,5 +123,110 @@ namespace IgesViewer
 			}
 		}
 
+		/// <summary>
+		/// Returns N, field 3 of the record. Field 2 is the name as a Hollerith string nH...; its
+		/// n characters are stepped over whole, since they may hold delimiters.
+		/// </summary>
+		private int z_auslesen(string Zeile)
+		{
+			string a;
+			string b = "";
+			string c = "";
+			int d = 0;
+			int e;
+			for (e = 0; e < Zeile.Length; e++)
+			{
+				a = Zeile.Substring(e, 1);
+				if (a.Equals(StdMethoden.ParDel))
+				{
+					++d;
+				}
+				else if (d == 2)
+				{
+					// b collects the length n in front of the H.
+					if (a.Equals("H"))
+					{
+						e = e + StdMethoden.to_int(b);
+					}
+					else
+					{
+						b = b + a;
+					}
+				}
+				else if (d == 3)
+				{
+					if (!a.Equals(StdMethoden.RecDel))
+					{
+						c = c + a;
+					}
+				}
+			}
+			return StdMethoden.to_int(c);
+		}
+
+		/// <summary>
+		/// Fields: 1 DEPTH, 2 NAME (Hollerith), 3 N, 4 to N+3 the member pointers. AArray column
+		/// 0 takes the depth, 1 N and 2 to N+1 the members.
+		/// </summary>
+		private void I308_auslesen(string str2, string Zeile, string Nummer, int N)
+		{
+			string a;
+			string b = "";
+			string c = "";
+			string[] f = new string[N];
+			int d = 0;
+			int e;
+			// Pre-increment keeps row 0 unused.
+			++this.int308;
+			this.NArray[this.int308] = "";
+			for (e = 0; e < Zeile.Length; e++)
+			{
+				a = Zeile.Substring(e, 1);
+				if (a.Equals(StdMethoden.ParDel))
+				{
+					++d;
+				}
+				else if (d == 2)
+				{
+					// The name is taken by its length n, as in z_auslesen.
+					if (a.Equals("H"))
+					{
+						this.NArray[this.int308] = Zeile.Substring(e + 1, StdMethoden.to_int(b));
+						e = e + StdMethoden.to_int(b);
+					}
+					else
+					{
+						b = b + a;
+					}
+				}
+				else if (!a.Equals(StdMethoden.RecDel))
+				{
+					if (d == 1)
+					{
+						c = c + a;
+					}
+					else if (d >= 4 && d <= N + 3)
+					{
+						f[d - 4] = f[d - 4] + a;
+					}
+				}
+			}
+			this.AArray.SetValue(StdMethoden.to_int(c), this.int308, 0);
+			this.AArray.SetValue(N, this.int308, 1);
+			for (e = 0; e < N; e++)
+			{
+				this.AArray.SetValue(StdMethoden.to_int(f[e]), this.int308, e + 2);
+			}
+			int[] A = StdMethoden.Darstellungsparameter(Nummer, str2);
+			this.PArray.SetValue(A[0], this.int308, 0);
+			this.PArray.SetValue(A[1], this.int308, 1);
+			this.PArray.SetValue(A[2], this.int308, 2);
+			this.PArray.SetValue(A[7], this.int308, 3);
+			this.PArray.SetValue(A[5], this.int308, 4);
+			this.PArray.SetValue(A[3], this.int308, 5);
+			this.PArray.SetValue(A[4], this.int308, 6);
+			// getTransDE308 hands this number to I408, whose instances point at the definition.
+			this.PArray.SetValue(StdMethoden.to_int(Nummer), this.int308, 7);
+		}
 	}
 }

@@ -140,5 +140,34 @@ namespace IgesViewer
 			}
 		}
 	}
+	/// <summary> Orientierung auslesen
+		/// </summary>
+	private void  I402_auslesen(string Zeile, string Nummer, int z)
+	{
+		int a = 0;
+		string s = "", t = "";
+		string[] l = new string[z + 1];
+		// int402 is advanced here, so it names the row I402_suchen has just filled in PArray,
+		// and the next entry is written to int402 + 1.
+		int402 = int402 + 1;
+
+		// Field 1 goes to T0Array, field 2 is z, and fields 3 to z + 2 are the pointers.
+		for (int c = 0; c < Zeile.Length; c++) {
+			s = Zeile.Substring(c, 1);
+			if (s.Equals(StdMethoden.ParDel)) {
+				a++;
+			} else if (!s.Equals(StdMethoden.RecDel)) {
+				if (a == 1)
+					t += s;
+				else if (a >= 3 && a <= z + 2)
+					l[a - 2] += s;
+			}
+		}
+		T0Array[int402] = StdMethoden.to_int(t);
+		T1Array[int402] = z;
+		for (int d = 1; d <= z; d++) {
+			LArray.SetValue((int) StdMethoden.to_int(l[d]), int402, d);
+		}
+	}
 	}
 }

@@ -67,5 +67,52 @@ namespace IgesViewer
 			}
 		}
 	}
+	/// <summary> Subfigure-Instance auslesen
+		/// </summary>
+	private void  I408_auslesen(string str2, string Zeile, string Nummer)
+	{
+		int a = 0;
+		string s = "", de = "", x = "", y = "", z = "", sc = "";
+		// int408 is the 1-based row for this instance and must be advanced before any write.
+		int408 = int408 + 1;
+
+		// Fields: 1 DE of the 308, 2 to 4 the offset X, Y, Z, 5 the scale S.
+		for (int c = 0; c < Zeile.Length; c++) {
+			s = Zeile.Substring(c, 1);
+			if (s.Equals(StdMethoden.ParDel)) {
+				a++;
+			} else if (!s.Equals(StdMethoden.RecDel)) {
+				switch(a) {
+					case 1:de += s;
+						break;
+					case 2:x += s;
+						break;
+					case 3:y += s;
+						break;
+					case 4:z += s;
+						break;
+					case 5:sc += s;
+						break;
+				}
+			}
+		}
+		NArray[int408] = StdMethoden.to_int(de);
+		AArray.SetValue(StdMethoden.Zahlberechnen(x), int408, 0);
+		AArray.SetValue(StdMethoden.Zahlberechnen(y), int408, 1);
+		AArray.SetValue(StdMethoden.Zahlberechnen(z), int408, 2);
+		// S defaults to 1 when the field is left out.
+		if (sc.Length == 0)
+			AArray.SetValue(1d, int408, 3);
+		else
+			AArray.SetValue(StdMethoden.Zahlberechnen(sc), int408, 3);
+		int[] A = StdMethoden.Darstellungsparameter(Nummer, str2);
+		PArray.SetValue((int) A[0], int408, 0);
+		PArray.SetValue((int) A[1], int408, 1);
+		PArray.SetValue((int) A[2], int408, 2);
+		PArray.SetValue((int) A[7], int408, 3);
+		PArray.SetValue((int) A[5], int408, 4);
+		PArray.SetValue((int) A[3], int408, 5);
+		PArray.SetValue((int) A[4], int408, 6);
+	}
 	}
 }

@@ -248,7 +248,8 @@ namespace IgesViewer
         }
         /// <summary>
         /// c is the fill style; each case draws a small tile that TextureBrush repeats across the
-        /// area, so lines meeting at the tile edges give a continuous pattern.
+        /// area, so lines meeting at the tile edges give a continuous pattern. The tiles are 24 bpp,
+        /// since Graphics.FromImage fails on 16 bpp bitmaps under Mono.
         /// </summary>
         protected internal Bitmap getFuell( Pen stift, int c)
         {
@@ -262,7 +263,7 @@ namespace IgesViewer
                 //solid (Stil) - "schwarze" Vollfläche
                 case 0:
                     // No drawing is done here, so the tile keeps the new bitmap's initial pixels.
-                    texBitmap = new Bitmap(10, 10, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    texBitmap = new Bitmap(10, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     texGraphics = Graphics.FromImage( texBitmap );
                     
                     // alle 10m Pixel "schwarz" - Ergibt die Vollfläche
@@ -273,7 +274,7 @@ namespace IgesViewer
                     // On the 20 by 10 tile the short lines at x = 0 and x = 15 complete the
                     // cut-off diagonals, so the 45 degree hatch runs unbroken when the tile
                     // repeats.
-                    texBitmap = new Bitmap(20, 10, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    texBitmap = new Bitmap(20, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     texGraphics = Graphics.FromImage(texBitmap);
 
                     texGraphics.DrawLine(stift, 0, 5, 0 + 4, 5 + 4);
@@ -285,7 +286,7 @@ namespace IgesViewer
 
                 //line2 (Stil)
                 case 2:
-                    texBitmap = new Bitmap(20, 10, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    texBitmap = new Bitmap(20, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     texGraphics = Graphics.FromImage(texBitmap);
 
                     texGraphics.DrawLine(stift, 0, 4, 0 + 4, 0 + 0);
@@ -297,7 +298,7 @@ namespace IgesViewer
                 case 15:
                     // The height of 21 keeps the 3-pixel line spacing going across the seam: the
                     // line at 18 and the next at 0 are 3 apart.
-                    texBitmap = new Bitmap(10, 21, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    texBitmap = new Bitmap(10, 21, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     texGraphics = Graphics.FromImage(texBitmap);
                     texGraphics.DrawLine(stift, 0, 0, 0 + 9, 0);
                     texGraphics.DrawLine(stift, 0, 3, 0 + 9, 3);
@@ -308,7 +309,7 @@ namespace IgesViewer
                     texGraphics.DrawLine(stift, 0, 18, 0 + 9, 18);
                     break;
                 case 18:
-                    texBitmap = new Bitmap(20, 10, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    texBitmap = new Bitmap(20, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     texGraphics = Graphics.FromImage(texBitmap);
                     // Two pairs of crossing diagonals give a cross-hatch across the 20-pixel
                     // width.
@@ -319,7 +320,7 @@ namespace IgesViewer
                     break;
                 case 19:
                     // All ten rows are drawn, so the tile is fully covered in the pen colour.
-                    texBitmap = new Bitmap(10, 10, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    texBitmap = new Bitmap(10, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     texGraphics = Graphics.FromImage(texBitmap);
                     texGraphics.DrawLine(stift, 0, 0, 0 + 9, 0);
                     texGraphics.DrawLine(stift, 0, 1, 0 + 9, 1);
@@ -335,7 +336,7 @@ namespace IgesViewer
                 case 50:
                     // A width of 21 keeps the 3-pixel spacing of the vertical lines across the
                     // seam, as in case 15.
-                    texBitmap = new Bitmap(21, 10, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    texBitmap = new Bitmap(21, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     texGraphics = Graphics.FromImage(texBitmap);
                     texGraphics.DrawLine(stift, 0, 0, 0, 0 + 9 );
                     texGraphics.DrawLine(stift, 3, 0, 3, 0 + 9);
@@ -347,7 +348,7 @@ namespace IgesViewer
                     break;
                 default:
                     // Unknown styles get an empty 10 by 10 tile and draw no lines.
-                    texBitmap = new Bitmap(10, 10, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    texBitmap = new Bitmap(10, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     texGraphics = Graphics.FromImage(texBitmap);
                     break;
             }

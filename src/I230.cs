@@ -187,9 +187,69 @@ namespace IgesViewer
                 }
             }
         }
+        private void I230_auslesen( string str, string Zeile, string Nummer, int N )
+        {
+            string zahl = "";
+            string EXTB = "";
+            string PTRN = "";
+            string PX = "";
+            string PY = "";
+            string PZ = "";
+            string DIST = "";
+            string ANGLE = "";
+            string[] ISLE = new string[ N ];
+            int i = 0;
+
+            // Pre-increment keeps row 0 unused.
+            int230++;
+
+            // Fields 1 to 8 are EXTB, PTRN, PX, PY, PZ, DIST, ANGLE and N, then the N islands.
+            for ( int j = 0; j < Zeile.Length; j++ )
+            {
+                zahl = Zeile.Substring( j, 1 );
+                if ( zahl.Equals( StdMethoden.ParDel ) ) i++;
+                else if ( !zahl.Equals( StdMethoden.RecDel ) )
+                    switch ( i )
+                    {
+                        case 1 : EXTB = EXTB + zahl;
+                                 break;
+                        case 2 : PTRN = PTRN + zahl;
+                                 break;
+                        case 3 : PX = PX + zahl;
+                                 break;
+                        case 4 : PY = PY + zahl;
+                                 break;
+                        case 5 : PZ = PZ + zahl;
+                                 break;
+                        case 6 : DIST = DIST + zahl;
+                                 break;
+                        case 7 : ANGLE = ANGLE + zahl;
+                                 break;
+                        default :
+                            if ( i >= 9 && i <= 8 + N )
+                                ISLE[ i - 9 ] = ISLE[ i - 9 ] + zahl;
+                            break;
+                    }
+            }
+
+            LArray.SetValue( StdMethoden.to_int( EXTB ), int230, 0 );
+            LArray.SetValue( StdMethoden.to_int( PTRN ), int230, 1 );
+            LArray.SetValue( N, int230, 2 );
+            for ( int k = 0; k < N; k++ )
+            {
+                LArray.SetValue( StdMethoden.to_int( ISLE[ k ] ), int230, k + 3 );
+            }
+
+            AArray.SetValue( StdMethoden.Zahlberechnen( PX ), int230, 0 );
+            AArray.SetValue( StdMethoden.Zahlberechnen( PY ), int230, 1 );
+            AArray.SetValue( StdMethoden.Zahlberechnen( PZ ), int230, 2 );
+            AArray.SetValue( StdMethoden.Zahlberechnen( DIST ), int230, 3 );
+            AArray.SetValue( StdMethoden.Zahlberechnen( ANGLE ), int230, 4 );
+        }
         /// <summary>
         /// c is the fill style; each case draws a small tile that TextureBrush repeats across the
-        /// area, so lines meeting at the tile edges give a continuous pattern.
+        /// area, so lines meeting at the tile edges give a continuous pattern. The tiles are 24 bpp,
+        /// since Graphics.FromImage fails on 16 bpp bitmaps under Mono.
         /// </summary>
         protected internal Bitmap getFuell( Pen stift, int c)
         {
@@ -203,7 +263,7 @@ namespace IgesViewer
                 //solid (Stil) - "schwarze" Vollfläche
                 case 0:
                     // No drawing is done here, so the tile keeps the new bitmap's initial pixels.
-                    texBitmap = new Bitmap(10, 10, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    texBitmap = new Bitmap(10, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     texGraphics = Graphics.FromImage( texBitmap );
                     
                     // alle 10m Pixel "schwarz" - Ergibt die Vollfläche
@@ -214,7 +274,7 @@ namespace IgesViewer
                     // On the 20 by 10 tile the short lines at x = 0 and x = 15 complete the
                     // cut-off diagonals, so the 45 degree hatch runs unbroken when the tile
                     // repeats.
-                    texBitmap = new Bitmap(20, 10, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    texBitmap = new Bitmap(20, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     texGraphics = Graphics.FromImage(texBitmap);
 
                     texGraphics.DrawLine(stift, 0, 5, 0 + 4, 5 + 4);
@@ -226,7 +286,7 @@ namespace IgesViewer
 
                 //line2 (Stil)
                 case 2:
-                    texBitmap = new Bitmap(20, 10, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    texBitmap = new Bitmap(20, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     texGraphics = Graphics.FromImage(texBitmap);
 
                     texGraphics.DrawLine(stift, 0, 4, 0 + 4, 0 + 0);
@@ -238,7 +298,7 @@ namespace IgesViewer
                 case 15:
                     // The height of 21 keeps the 3-pixel line spacing going across the seam: the
                     // line at 18 and the next at 0 are 3 apart.
-                    texBitmap = new Bitmap(10, 21, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    texBitmap = new Bitmap(10, 21, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     texGraphics = Graphics.FromImage(texBitmap);
                     texGraphics.DrawLine(stift, 0, 0, 0 + 9, 0);
                     texGraphics.DrawLine(stift, 0, 3, 0 + 9, 3);
@@ -249,7 +309,7 @@ namespace IgesViewer
                     texGraphics.DrawLine(stift, 0, 18, 0 + 9, 18);
                     break;
                 case 18:
-                    texBitmap = new Bitmap(20, 10, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    texBitmap = new Bitmap(20, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     texGraphics = Graphics.FromImage(texBitmap);
                     // Two pairs of crossing diagonals give a cross-hatch across the 20-pixel
                     // width.
@@ -260,7 +320,7 @@ namespace IgesViewer
                     break;
                 case 19:
                     // All ten rows are drawn, so the tile is fully covered in the pen colour.
-                    texBitmap = new Bitmap(10, 10, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    texBitmap = new Bitmap(10, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     texGraphics = Graphics.FromImage(texBitmap);
                     texGraphics.DrawLine(stift, 0, 0, 0 + 9, 0);
                     texGraphics.DrawLine(stift, 0, 1, 0 + 9, 1);
@@ -276,7 +336,7 @@ namespace IgesViewer
                 case 50:
                     // A width of 21 keeps the 3-pixel spacing of the vertical lines across the
                     // seam, as in case 15.
-                    texBitmap = new Bitmap(21, 10, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    texBitmap = new Bitmap(21, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     texGraphics = Graphics.FromImage(texBitmap);
                     texGraphics.DrawLine(stift, 0, 0, 0, 0 + 9 );
                     texGraphics.DrawLine(stift, 3, 0, 3, 0 + 9);
@@ -288,7 +348,7 @@ namespace IgesViewer
                     break;
                 default:
                     // Unknown styles get an empty 10 by 10 tile and draw no lines.
-                    texBitmap = new Bitmap(10, 10, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    texBitmap = new Bitmap(10, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     texGraphics = Graphics.FromImage(texBitmap);
                     break;
             }

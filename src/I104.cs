@@ -536,7 +536,7 @@ namespace IgesViewer
                         dex = param[0];
                     if (param[1] > 0)
                         ge = param[1];
-                    zeichnen = true;
+                    if (param[0] > 0 || param[1] > 0) zeichnen = true;
                 }
                 if (zeichnen == false)
                 {

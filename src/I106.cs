@@ -299,7 +299,7 @@ namespace IgesViewer
                             dex = param[0];
                         if (param[1] > 0)
                             ge = param[1];
-                        zeichnen = true;
+                        if (param[0] > 0 || param[1] > 0) zeichnen = true;
                     }
                     if (zeichnen == false)
                     {
@@ -309,7 +309,7 @@ namespace IgesViewer
                             dex = param[0];
                         if (param[1] > 0)
                             ge = param[1];
-                        zeichnen = true;
+                        if (param[0] > 0 || param[1] > 0) zeichnen = true;
                     }
                     if (zeichnen == false)
                     {
@@ -448,7 +448,7 @@ namespace IgesViewer
                             dex = param[0];
                         if (param[1] > 0)
                             ge = param[1];
-                        zeichnen = true;
+                        if (param[0] > 0 || param[1] > 0) zeichnen = true;
                     }
                     if (zeichnen == false)
                     {

@@ -215,7 +215,7 @@ namespace IgesViewer
 					TMA = W228.getParameterGE( (int) KoordArray.GetValue(int110 , 8) );
 					if(TMA[0] > 0) ND = TMA[0];
 					if(TMA[1] > 0) NU = TMA[1];
-					Abbruch = true;
+					if(TMA[0] > 0 || TMA[1] > 0) Abbruch = true;
 				}
 
 				if(!Abbruch)

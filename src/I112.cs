@@ -170,7 +170,7 @@ namespace IgesViewer
 					int[] TMA = W228.getParameterGE( (int)PArray.GetValue(nr, 7) );
 					if(TMA[0] > 0) ND = TMA[0];
 					if(TMA[1] > 0) NU = TMA[1];
-					Abbruch = true;
+					if(TMA[0] > 0 || TMA[1] > 0) Abbruch = true;
 				}
 
 				if(!Abbruch)
@@ -178,7 +178,7 @@ namespace IgesViewer
 					int[] TMA = W230.getParameterDE230( (int)PArray.GetValue(nr, 7) );
 					if(TMA[0] > 0) ND = TMA[0];
 					if(TMA[1] > 0) NU = TMA[1];
-					Abbruch = true;
+					if(TMA[0] > 0 || TMA[1] > 0) Abbruch = true;
 				}
 
 				if(!Abbruch)

@@ -153,7 +153,7 @@ namespace IgesViewer
 					TMA = W228.getParameterGE( (int) KoordArray.GetValue(int116 , 7) );
 					if(TMA[0] > 0) ND1 = TMA[0];
 					if(TMA[1] > 0) NU1 = TMA[1];
-					Abbruch = true;
+					if(TMA[0] > 0 || TMA[1] > 0) Abbruch = true;
 				}
 
 				if(!Abbruch)

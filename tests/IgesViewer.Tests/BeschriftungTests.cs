@@ -36,6 +36,22 @@ namespace IgesViewer.Tests
         }
 
         [Fact]
+        public void Leader_der_Radius_und_Ordinatenbemassung_Form_1_werden_verschoben()
+        {
+            // 222 und 218, Form 1, verschieben um (10, 0): der zweite Leader der 222 bei y = 60
+            // und der Leader der 218 bei y = 40 laufen von x = 30 bis x = 50.
+            using (var z = new Zeichner("beschriftung_radius.igs"))
+            {
+                Assert.True(z.HatFarbe(45, 80, Color.Green, 2));
+                foreach (double y in new[] { 60.0, 40.0 })
+                {
+                    Assert.True(z.HatFarbe(45, y, Color.Green, 2));
+                    Assert.False(z.HatFarbe(25, y, Color.Green));
+                }
+            }
+        }
+
+        [Fact]
         public void Leader_des_Labels_erhaelt_dessen_View()
         {
             // Die View des Labels hat den Maßstab 0.5: der Leader (100, 160)-(160, 160) landet bei

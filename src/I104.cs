@@ -203,9 +203,10 @@ namespace IgesViewer
                 AP = new Punkt();
 
                 // The start angle is recovered from the start point. On the x axis it is 0 or π.
-                // Inside the x range, acos gives the upper half, and 2π minus acos gives the lower
-                // half. Points beyond the semi-axis are clamped to 0 or π so acos never gets an
-                // argument outside [-1, 1].
+                // On the y axis asin gives π/2 above and, plus 2π, 3π/2 below. Elsewhere inside
+                // the x range, acos gives the upper half, and 2π minus acos gives the lower half.
+                // Points beyond the semi-axis are clamped to 0 or π so acos never gets an argument
+                // outside [-1, 1].
                 if (this.PA[nr].y == 0)
                 {
                     if (this.PA[nr].x >= 0)
@@ -218,6 +219,8 @@ namespace IgesViewer
                     if (this.PA[nr].x == 0)
                     {
                         startradius = Math.Asin(this.PA[nr].y / halbachse1);
+                        if (this.PA[nr].y < 0)
+                            startradius = 2 * Math.PI + startradius;
                     }
                     else
                     {
@@ -249,6 +252,8 @@ namespace IgesViewer
                     if (this.PE[nr].x == 0)
                     {
                         endradius = Math.Asin(this.PE[nr].y / halbachse1);
+                        if (this.PE[nr].y < 0)
+                            endradius = 2 * Math.PI + endradius;
                     }
                     else
                     {

@@ -15,6 +15,10 @@ namespace IgesViewer.Tests
                 // Grad; der Viertelbogen links oben wird nicht gezeichnet.
                 Assert.True(z.HatFarbe(50 + 20 * 0.7071, 80 + 10 * 0.7071, Color.Green));
                 Assert.False(z.HatFarbe(50 - 20 * 0.7071, 80 + 10 * 0.7071, Color.Green));
+                // Gelber Ellipsenbogen von 270 Grad (auf der negativen y-Achse) bis 315 Grad; oben
+                // bei 90 Grad wird nichts gezeichnet.
+                Assert.True(z.HatFarbe(50 + 20 * 0.3827, 80 - 10 * 0.9239, Color.Yellow));
+                Assert.False(z.HatFarbe(50, 90, Color.Yellow));
                 // Polylinie (106 Form 11).
                 Assert.True(z.HatFarbe(20, 62, Color.Magenta));
                 Assert.True(z.HatFarbe(30, 67, Color.Magenta));

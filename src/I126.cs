@@ -245,8 +245,8 @@ namespace IgesViewer
 		private void bspline(System.Drawing.Graphics g, int nr, System.Drawing.Pen anyPen)
 		{		
 			// N[m, l] holds basis function m of order l. Each column l is built only from column
-			// l-1.
-			Array N= System.Array.CreateInstance(typeof(double), K1[nr]+1, M1[nr] +1);
+			// l-1, rows m and m+1, so column l runs to row K+M-l.
+			Array N= System.Array.CreateInstance(typeof(double), K1[nr]+M1[nr]+1, M1[nr] +1);
 			double v, S_xk, S_yk;
 			double Nx = 0;
 			double Np = 0;
@@ -269,7 +269,7 @@ namespace IgesViewer
 
 				for(int l=0; l<=M1[nr]; l++)
 				{
-					for(int m=0; m<=K1[nr]; m++)
+					for(int m=0; m<=K1[nr]+M1[nr]-l; m++)
 					{
 						if(l==0)
 						{

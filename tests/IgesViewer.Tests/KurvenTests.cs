@@ -38,6 +38,8 @@ namespace IgesViewer.Tests
             using (var z = new Zeichner("kurven_bereich.igs"))
             {
                 Assert.True(z.HatFarbe(75, 80, Color.Cyan));
+                // Knoten 0 1 2 3 4 ohne Wiederholung, Grad 1: der gelbe Zug (10,40)-(20,50)-(30,40).
+                Assert.True(z.HatFarbe(15, 45, Color.Yellow));
             }
         }
     }

@@ -124,14 +124,14 @@ namespace IgesViewer
 					 }
 			}//for
 
-			KoordArray.SetValue( StdMethoden.to_int(P) , int116 , 3 );
+			KoordArray.SetValue( StdMethoden.to_int(P) , int116 , 2 );
 			PA[int116] = new Punkt( StdMethoden.Zahlberechnen(X) , StdMethoden.Zahlberechnen(Y) , StdMethoden.Zahlberechnen(Z));
 			
 			// Bilden des Darstellungsparameter Arrays
 			int[] DarstAtt = StdMethoden.Darstellungsparameter(Nummer , str2 );
 
-			// This overwrites the value stored from field 4 above, so column 3 ends up as the
-			// colour from the directory entry.
+			// Column 2 keeps the display symbol pointer from field 4; column 3 holds the colour
+			// from the directory entry.
 			KoordArray.SetValue( DarstAtt[0] , int116 , 3 );
 			KoordArray.SetValue( DarstAtt[1] , int116 , 4 );
 			KoordArray.SetValue( DarstAtt[2] , int116 , 5 );

@@ -65,6 +65,7 @@ namespace IgesViewer
 				{
 					abfrage++;
 					PR = transform( N1Array[i] , PR );
+					abfrage = 0;
 				}
 				else abfrage = 0;
 

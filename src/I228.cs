@@ -159,9 +159,9 @@ namespace IgesViewer
 
                 if ( a.Equals( "228," ) )
                 {
-                    // Only the first 64 columns are read here, so the counts are taken from the
-                    // first record line alone.
-                    str1 = str.Substring( i, 64 );
+                    // The counts come from the full record, whose lists can run past the first
+                    // line.
+                    str1 = StdMethoden.Zeile_auslesen( str.Substring( i + 65, 7 ), str );
                     b = StdMethoden.Zahl_auslesen( str1, 2 );
                     // The second count sits after the b values of the first list, so its position
                     // is 3 + b; with b = 4, field 7 is read.
@@ -207,8 +207,8 @@ namespace IgesViewer
                     // fetch the full record.
                     str3 = str.Substring( i + 65, 7 );
                     str1 = StdMethoden.Zeile_auslesen( str3, str );
-                    // Unlike the counting pass, the counts here come from the full record, which
-                    // can run past the first 64 columns.
+                    // As in the counting pass, the counts come from the full record, which can run
+                    // past the first 64 columns.
                     b = StdMethoden.Zahl_auslesen( str1, 2 );
                     c = StdMethoden.Zahl_auslesen( str1, 3 + b );
                     //Die jeweilige Zeile wird an eine sich aus dem auszulesenden Wert ergebene

@@ -420,7 +420,7 @@ namespace IgesViewer
 					{
 						this.ZwArray.SetValue(((double)this.ZwArray.GetValue(this.int304, 1) + (double)this.ZwArray.GetValue(this.int304, 2) + (double)this.ZwArray.GetValue(this.int304, 3)), this.int304, 1);
 						this.ZwArray.SetValue(this.ZwArray.GetValue(this.int304, 4), this.int304, 2);
-						this.A0Array[this.int304] = 2;
+						this.A0Array[this.int304] = 3;
 						this.ZwArray.SetValue((double)0, this.int304, this.Groesse);
 					}
 					if ((f[1] == 0) && (f[0] == 2))

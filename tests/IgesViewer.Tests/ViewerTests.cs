@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -62,6 +63,18 @@ namespace IgesViewer.Tests
             finally
             {
                 Thread.CurrentThread.CurrentCulture = alt;
+            }
+        }
+
+        [Fact]
+        public void Fuenfteiliges_Linienmuster_mit_Maske_11_behaelt_drei_Laengen()
+        {
+            // 304 mit den Längen 2, 1, 1, 1, 2 und der Maske 10001: Strich, drei Lücken, Strich.
+            using (var z = new Zeichner("linien_muster.igs"))
+            {
+                var w304 = (I304)typeof(Startmaske).GetField("W304", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(z.Maske);
+                float m = StdMethoden.MULTI;
+                Assert.Equal(new[] { 2 * m, 3 * m, 2 * m }, w304.getDashArray(3));
             }
         }
     }

@@ -231,7 +231,8 @@ namespace IgesViewer
 					f[j] = (byte)15;
 				}
 			}
-			// The key is the entry number made negative, since lookups pass the negated pointer.
+			// The key is the positive entry number; callers negate the pattern pointer of the
+			// directory entry (a negative value there points to this entry) before the lookup.
 			this.A1Array[this.int304] = StdMethoden.to_int(Nummer);
 			// Each case folds runs of segments that the mask treats alike by summing their
 			// lengths, sets the count kept in A0Array, and stores the phase as 1 or 0. Example for

@@ -157,11 +157,11 @@ namespace IgesViewer
 		}
 		i = 0;
 		// The text is a Hollerith string such as "5HTitle"; the part after the first 'H' is
-		// returned. With no 'H', Substring throws before i passes the length.
-		while((!sx.Substring(i, 1).Equals("H")) && i <= sx.Length) {
+		// returned. An empty text or one with no 'H' gives "".
+		while(i < sx.Length && (!sx.Substring(i, 1).Equals("H"))) {
 			i++;
 		}
-		return(sx.Substring(i + 1));
+		return(i < sx.Length ? sx.Substring(i + 1) : "");
 	}
 
 	/// <summary> Hierarchy bestimmen

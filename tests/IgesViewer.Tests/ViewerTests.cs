@@ -77,5 +77,15 @@ namespace IgesViewer.Tests
                 Assert.Equal(new[] { 2 * m, 3 * m, 2 * m }, w304.getDashArray(3));
             }
         }
+
+        [Fact]
+        public void Datei_mit_leerem_Zeichnungsnamen_wird_gezeichnet()
+        {
+            // Die 406 Form 15 hat einen leeren Namen.
+            using (var z = new Zeichner("linien_name.igs"))
+            {
+                Assert.True(z.HatFarbe(50, 50, Color.Green));
+            }
+        }
     }
 }

@@ -112,6 +112,7 @@ namespace IgesViewer
 							g.RotateTransform((float)Zw2Array[i]);
 							g.TranslateTransform(-(float)PK[i].x, -(float)PK[i].y);
 						}
+						dBrush.Dispose();
 						
 				
 					}

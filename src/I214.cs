@@ -225,6 +225,7 @@ namespace IgesViewer
 							default:
 								break;
 						}
+						myBrush.Dispose();
 					}
 				}
 			}

@@ -54,10 +54,14 @@ namespace IgesViewer
                             //abhängig von den Values die diverse Grafische Lineart, und deren Farbe bestimmt
                             anyPen = StdMethoden.setPattern((int)PArray.GetValue(i, 1), (float)(((int)PArray.GetValue(i, 2)) * StdMethoden.LWF), W304);
                             anyPen.Color = StdMethoden.setFarbe((int)PArray.GetValue(i, 0), W314);
-                            // The fill bitmap is built again for every boundary; neither the brush
-                            // nor the bitmap is disposed here.
-                            TextureBrush texBrush = new TextureBrush(getFuell(anyPen, (int)LArray.GetValue(i, 1)));
+                            // The fill bitmap is built again for every boundary; brush, bitmap and
+                            // pen are disposed after the fill.
+                            Bitmap texBitmap = getFuell(anyPen, (int)LArray.GetValue(i, 1));
+                            TextureBrush texBrush = new TextureBrush(texBitmap);
                             g.FillPolygon(texBrush, KArray);
+                            texBrush.Dispose();
+                            texBitmap.Dispose();
+                            anyPen.Dispose();
                         }
                         else
                         {
@@ -71,8 +75,12 @@ namespace IgesViewer
                                 //abhängig von den Values die diverse Grafische Lineart, und deren Farbe bestimmt
                                 anyPen = StdMethoden.setPattern((int)PArray.GetValue(i, 1), (float)(((int)PArray.GetValue(i, 2)) * StdMethoden.LWF), W304);
                                 anyPen.Color = StdMethoden.setFarbe((int)PArray.GetValue(i, 0), W314);
-                                TextureBrush texBrush = new TextureBrush( getFuell(anyPen, (int)LArray.GetValue(i, 1)));
+                                Bitmap texBitmap = getFuell(anyPen, (int)LArray.GetValue(i, 1));
+                                TextureBrush texBrush = new TextureBrush(texBitmap);
                                 g.FillPie(texBrush, DArray[0], DArray[1], DArray[2], DArray[3], DArray[4], DArray[5]);
+                                texBrush.Dispose();
+                                texBitmap.Dispose();
+                                anyPen.Dispose();
                             }
                         }
                         //Sind in dem IGES File Inner Boundary Entities vorhanden, so werden
@@ -91,8 +99,12 @@ namespace IgesViewer
                                     //abhängig von den Values die diverse Grafische Lineart, und deren Farbe bestimmt
                                     anyPen = StdMethoden.setPattern((int)PArray.GetValue(i, 1), (float)(((int)PArray.GetValue(i, 2)) * StdMethoden.LWF), W304);
                                     anyPen.Color = StdMethoden.setFarbe((int)PArray.GetValue(i, 0), W314);
-                                    TextureBrush texBrush = new TextureBrush(getFuell(anyPen, (int)LArray.GetValue(i, 1)));
+                                    Bitmap texBitmap = getFuell(anyPen, (int)LArray.GetValue(i, 1));
+                                    TextureBrush texBrush = new TextureBrush(texBitmap);
                                     g.FillPolygon(texBrush, KArray);
+                                    texBrush.Dispose();
+                                    texBitmap.Dispose();
+                                    anyPen.Dispose();
                                 }
                                 else
                                 {
@@ -103,8 +115,12 @@ namespace IgesViewer
                                     {
                                         anyPen = StdMethoden.setPattern((int)PArray.GetValue(i, 1), (float)(((int)PArray.GetValue(i, 2)) * StdMethoden.LWF), W304);
                                         anyPen.Color = StdMethoden.setFarbe((int)PArray.GetValue(i, 0), W314);
-                                        TextureBrush texBrush = new TextureBrush(getFuell(anyPen, (int)LArray.GetValue(i, 1)));
+                                        Bitmap texBitmap = getFuell(anyPen, (int)LArray.GetValue(i, 1));
+                                        TextureBrush texBrush = new TextureBrush(texBitmap);
                                         g.FillPie(texBrush, DArray[0], DArray[1], DArray[2], DArray[3], DArray[4], DArray[5]);
+                                        texBrush.Dispose();
+                                        texBitmap.Dispose();
+                                        anyPen.Dispose();
                                     }
                                 }
                             }
@@ -352,6 +368,7 @@ namespace IgesViewer
                     texGraphics = Graphics.FromImage(texBitmap);
                     break;
             }
+            texGraphics.Dispose();
             return texBitmap;
         }
     }

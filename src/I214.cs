@@ -233,9 +233,10 @@ namespace IgesViewer
 		}
 		
 		/// <summary>
-		/// Draws two mirrored curves from PAF2 toward PAF0 and toward PAF1. Each bulges by
-		/// max/2*sin(pi*t), which is zero at both ends. With anzahl=10, eleven samples give ten
-		/// short lines per curve. The first sample only seeds the previous point.
+		/// Draws two mirrored curves from PAF2 toward PAF0 and toward PAF1. Each bulges at right
+		/// angles to the line by max/2*sin(pi*t), which is zero at both ends. With anzahl=10,
+		/// eleven samples give ten short lines per curve. The first sample only seeds the previous
+		/// point.
 		/// </summary>
 		private void drawSline(Graphics g, int c, Pen anyPen)
 		{
@@ -276,10 +277,10 @@ namespace IgesViewer
 				ex1o=ex1;
 				ey1o=ey1;
 				
-				ax=t*(PAF0[c].x-PAF2[c].x)+PAF2[c].x+max/2*Math.Sin(t*Math.PI)*Math.Sin(alpha);
+				ax=t*(PAF0[c].x-PAF2[c].x)+PAF2[c].x-max/2*Math.Sin(t*Math.PI)*Math.Sin(alpha);
 				ay=t*(PAF0[c].y-PAF2[c].y)+PAF2[c].y+max/2*Math.Sin(t*Math.PI)*Math.Cos(alpha);
 				
-				ex=t*(PAF1[c].x-PAF2[c].x)+PAF2[c].x-max/2*Math.Sin(t*Math.PI)*Math.Sin(alpha);
+				ex=t*(PAF1[c].x-PAF2[c].x)+PAF2[c].x+max/2*Math.Sin(t*Math.PI)*Math.Sin(alpha);
 				ey=t*(PAF1[c].y-PAF2[c].y)+PAF2[c].y-max/2*Math.Sin(t*Math.PI)*Math.Cos(alpha);
 				
 				ax1=(int)((ax-StdMethoden.XC)*StdMethoden.MULTI);

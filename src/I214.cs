@@ -1378,10 +1378,10 @@ namespace IgesViewer
 						}
 					}
 					
-					// Later segments are built with the two-argument Punkt. They get no arrowhead
-					// and are never passed to the angular code.
-					PA0[int214]=new Punkt(StdMethoden.Zahlberechnen(Akt), StdMethoden.Zahlberechnen(X1)); 
-					PA1[int214]=new Punkt(StdMethoden.Zahlberechnen(Y1), StdMethoden.Zahlberechnen(X2));
+					// Later segments keep the common Z of field 4 like the first. They get no
+					// arrowhead and are never passed to the angular code.
+					PA0[int214]=new Punkt(StdMethoden.Zahlberechnen(Akt), StdMethoden.Zahlberechnen(X1), StdMethoden.Zahlberechnen(strFH)); 
+					PA1[int214]=new Punkt(StdMethoden.Zahlberechnen(Y1), StdMethoden.Zahlberechnen(X2), StdMethoden.Zahlberechnen(strFH));
 
 					int[] intArray2=StdMethoden.Darstellungsparameter(Nummer, str);
 					

@@ -134,7 +134,8 @@ namespace IgesViewer
 
                     // The second argument passed to linie is the loop step, 1 for chained points
                     // and 2 for pairs. The last argument is the field offset, 2 for form 40, which
-                    // skips two leading fields.
+                    // skips two leading fields; form 40 pairs only the zahl - 1 points after the
+                    // first, as its count in I106_anzahl does.
                     switch (darstellungsnr)
                     {
                         case 11:
@@ -175,7 +176,7 @@ namespace IgesViewer
                             versatz = 2;
                             darstellungsid = 2;
 
-                            this.linie(zahl, suchzeile1, suchzeile2, str2, darstellungsid, versatz);
+                            this.linie(zahl - 1, suchzeile1, suchzeile2, str2, darstellungsid, versatz);
                             break;
                         case 63:
                             suchzeile1 = StdMethoden.Zeile_auslesen(suchzeile2, str);

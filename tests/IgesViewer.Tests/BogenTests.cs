@@ -37,5 +37,17 @@ namespace IgesViewer.Tests
                 Assert.False(z.HatFarbe(40 + 15 * W, 75 + 15 * W, Color.Magenta, 8));
             }
         }
+
+        [Fact]
+        public void Hinweislinie_mit_gerader_Punktzahl_zeichnet_nur_volle_Paare()
+        {
+            // 106 Form 40 mit 4 Punkten: (10,50) Luecke (20,50) Linie (60,50), der vierte Punkt
+            // (80,20) bleibt ohne Partner.
+            using (var z = new Zeichner("bogen_hinweislinie.igs"))
+            {
+                Assert.True(z.HatFarbe(40, 50, Color.Green));
+                Assert.False(z.HatFarbe(40, 10, Color.Green, 5));
+            }
+        }
     }
 }

@@ -299,8 +299,8 @@ namespace IgesViewer
 				if( minx >= 0 ) xcorrection = 0;
 				else xcorrection = minx;
 				// The y axis is flipped for the screen. With maxy 50 and miny -10, ycorrection is
-				// 60, so y=50 maps to 10*multiplikator.
-				if( (maxy-miny) != 0 ) ycorrection = maxy-miny;
+				// 50, so y=50 maps to 0 and y=-10 to 60*multiplikator.
+				if( (maxy-miny) != 0 ) ycorrection = maxy;
 				else ycorrection = ysize;
 			}//if(maxx != 0)
 

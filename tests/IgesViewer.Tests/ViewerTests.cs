@@ -50,6 +50,17 @@ namespace IgesViewer.Tests
         }
 
         [Fact]
+        public void Linien_unter_der_x_Achse_liegen_im_Fenster()
+        {
+            // Markierungen bei y = 50 und y = -50, die gruene Linie bei y = -40.
+            using (var z = new Zeichner("linien_negativ.igs"))
+            {
+                Assert.True(z.HatFarbe(30, -40, Color.Green));
+                Assert.InRange(z.Bildpunkt(30, -40).Y, 0, z.Maske.ClientSize.Height);
+            }
+        }
+
+        [Fact]
         public void Dezimalpunkt_wird_unabhaengig_von_der_Kultur_gelesen()
         {
             CultureInfo alt = Thread.CurrentThread.CurrentCulture;

@@ -280,7 +280,8 @@ namespace IgesViewer
 				if( multiplikator == 1 && ( (maxx-minx) > 0 || (maxy-miny) > 0 ) )
 				{
 					// This is integer division over the larger extent. If Punkte were 500 and the
-					// x range 200, the multiplier would be 2. A range above Punkte gives 0.
+					// x range 200, the multiplier would be 2. A range above Punkte gives 0, which is
+					// raised to 1 below.
 					if( (maxx-minx) >= (maxy-miny) ) multiplikator = StdMethoden.Punkte/(maxx-minx);
 					else multiplikator = StdMethoden.Punkte/(maxy-miny);
 				}//if(multiplikator == 1)
@@ -292,6 +293,8 @@ namespace IgesViewer
 					// A preset multiplier is replaced only when the computed one differs from 1.
 					if( test != 1 ) multiplikator = test;
 				}
+				// A multiplier of 0 would put every point at 0; 1 is the smallest that draws.
+				if( multiplikator == 0 ) multiplikator = 1;
 
 				//Setzen der max und min Koordinaten die mit dem multiplykator 
 				//multipliziert werden

@@ -61,6 +61,17 @@ namespace IgesViewer.Tests
         }
 
         [Fact]
+        public void Linie_groesser_als_die_Punktzahl_wird_gezeichnet()
+        {
+            // Die Linie (0,0)-(2000,1000) ist laenger als die 1000 Punkte des Kopfs.
+            using (var z = new Zeichner("linien_gross.igs"))
+            {
+                Assert.True(z.HatFarbe(1000, 500, Color.Green));
+                Assert.False(z.HatFarbe(1000, 0, Color.Green, 10));
+            }
+        }
+
+        [Fact]
         public void Dezimalpunkt_wird_unabhaengig_von_der_Kultur_gelesen()
         {
             CultureInfo alt = Thread.CurrentThread.CurrentCulture;

@@ -273,8 +273,8 @@ namespace IgesViewer
 		//ermittelt die koordinatenverschiebung und den Multiplykator für die anzeige im Viewer
 		private void I110_koord_umw()
 		{
-			// If maxx is 0, the corrections stay 0 and the multiplier is kept.
-			if( maxx != 0)
+			// If the lines have no extent, the corrections stay 0 and the multiplier is kept.
+			if( (maxx-minx) > 0 || (maxy-miny) > 0 )
 			{
 				//nur falls der Multiplykator nicht von Hand eingegeben wurde wird der multiplikator ermittelt
 				if( multiplikator == 1 && ( (maxx-minx) > 0 || (maxy-miny) > 0 ) )
@@ -305,7 +305,7 @@ namespace IgesViewer
 				// 50, so y=50 maps to 0 and y=-10 to 60*multiplikator.
 				if( (maxy-miny) != 0 ) ycorrection = maxy;
 				else ycorrection = ysize;
-			}//if(maxx != 0)
+			}//if( (maxx-minx) > 0 || (maxy-miny) > 0 )
 
 			//Ermittlung und Speicherung der transformierten Punkte
 			for( int j = 1 ; j <= Anzahl ; j++ )

@@ -273,14 +273,15 @@ namespace IgesViewer
 		//ermittelt die koordinatenverschiebung und den Multiplykator für die anzeige im Viewer
 		private void I110_koord_umw()
 		{
-			// If maxx is 0, the corrections stay 0 and the multiplier is kept.
-			if( maxx != 0)
+			// If the lines have no extent, the corrections stay 0 and the multiplier is kept.
+			if( (maxx-minx) > 0 || (maxy-miny) > 0 )
 			{
 				//nur falls der Multiplykator nicht von Hand eingegeben wurde wird der multiplikator ermittelt
 				if( multiplikator == 1 && ( (maxx-minx) > 0 || (maxy-miny) > 0 ) )
 				{
 					// This is integer division over the larger extent. If Punkte were 500 and the
-					// x range 200, the multiplier would be 2. A range above Punkte gives 0.
+					// x range 200, the multiplier would be 2. A range above Punkte gives 0, which is
+					// raised to 1 below.
 					if( (maxx-minx) >= (maxy-miny) ) multiplikator = StdMethoden.Punkte/(maxx-minx);
 					else multiplikator = StdMethoden.Punkte/(maxy-miny);
 				}//if(multiplikator == 1)
@@ -292,6 +293,8 @@ namespace IgesViewer
 					// A preset multiplier is replaced only when the computed one differs from 1.
 					if( test != 1 ) multiplikator = test;
 				}
+				// A multiplier of 0 would put every point at 0; 1 is the smallest that draws.
+				if( multiplikator == 0 ) multiplikator = 1;
 
 				//Setzen der max und min Koordinaten die mit dem multiplykator 
 				//multipliziert werden
@@ -299,10 +302,10 @@ namespace IgesViewer
 				if( minx >= 0 ) xcorrection = 0;
 				else xcorrection = minx;
 				// The y axis is flipped for the screen. With maxy 50 and miny -10, ycorrection is
-				// 60, so y=50 maps to 10*multiplikator.
-				if( (maxy-miny) != 0 ) ycorrection = maxy-miny;
+				// 50, so y=50 maps to 0 and y=-10 to 60*multiplikator.
+				if( (maxy-miny) != 0 ) ycorrection = maxy;
 				else ycorrection = ysize;
-			}//if(maxx != 0)
+			}//if( (maxx-minx) > 0 || (maxy-miny) > 0 )
 
 			//Ermittlung und Speicherung der transformierten Punkte
 			for( int j = 1 ; j <= Anzahl ; j++ )

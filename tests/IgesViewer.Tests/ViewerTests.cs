@@ -51,6 +51,28 @@ namespace IgesViewer.Tests
         }
 
         [Fact]
+        public void Linien_unter_der_x_Achse_liegen_im_Fenster()
+        {
+            // Markierungen bei y = 50 und y = -50, die gruene Linie bei y = -40.
+            using (var z = new Zeichner("linien_negativ.igs"))
+            {
+                Assert.True(z.HatFarbe(30, -40, Color.Green));
+                Assert.InRange(z.Bildpunkt(30, -40).Y, 0, z.Maske.ClientSize.Height);
+            }
+        }
+
+        [Fact]
+        public void Linie_groesser_als_die_Punktzahl_wird_gezeichnet()
+        {
+            // Die Linie (0,0)-(2000,1000) ist laenger als die 1000 Punkte des Kopfs.
+            using (var z = new Zeichner("linien_gross.igs"))
+            {
+                Assert.True(z.HatFarbe(1000, 500, Color.Green));
+                Assert.False(z.HatFarbe(1000, 0, Color.Green, 10));
+            }
+        }
+
+        [Fact]
         public void Dezimalpunkt_wird_unabhaengig_von_der_Kultur_gelesen()
         {
             CultureInfo alt = Thread.CurrentThread.CurrentCulture;

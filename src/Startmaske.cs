@@ -295,7 +295,15 @@ namespace IgesViewer
                     // reads the file by its name.
                     myStream.Close();
                 }
-                Malen();
+                // A file that is not in the format leaves G unset after the error box. The panel
+                // is then cleared and stays empty until a file is opened that can be drawn.
+                if (IDatei.G != null)
+                    Malen();
+                else
+                {
+                    canPaint = false;
+                    updateView();
+                }
             }
 
         }

@@ -105,13 +105,13 @@ namespace IgesViewer {
 
 			   Datei = new StringBuilder("");
 			   Start = sr.ReadLine();
-			// Both the first line and the second line must be exactly 80 characters. Otherwise an
-			// error box is shown and the process exits. An empty file gives a null Start, and
-			// Length then throws.
-			if (Start.Length == 80) {
+			// Both the first line and the second line must be exactly 80 characters. Otherwise,
+			// also for an empty file or a file of one line, an error box is shown and false is
+			// returned.
+			if (Start != null && Start.Length == 80) {
 				visit(Start);
 				Global = sr.ReadLine();
-				if (Global.Length == 80) {
+				if (Global != null && Global.Length == 80) {
 				  visit(Global);
 				  // Every remaining line is copied unchecked. A later line shorter or longer than
 				  // 80 characters only shows up as misalignment in Buffer_auslesen.
@@ -122,13 +122,15 @@ namespace IgesViewer {
 				else {
 					MessageBox.Show("Datei ist nicht im richtigen Format !!!","Fehler",
 						MessageBoxButtons.OK,MessageBoxIcon.Error);
-					Environment.Exit(0);
+					sr.Close();
+					return false;
                 }
 			}
 			else {
 				MessageBox.Show("Datei ist nicht im richtigen Format !!!","Fehler",
 					MessageBoxButtons.OK,MessageBoxIcon.Error);
-				Environment.Exit(0);
+				sr.Close();
+				return false;
 			}
 
 

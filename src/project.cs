@@ -49,12 +49,12 @@ namespace IgesViewer {
 		}
 
 		/// <summary>
-		/// Appends one line plus '\n' to Datei. That separator is what makes each record 81
-		/// characters long.
+		/// Appends one line, padded or cut to 80 columns, plus '\n' to Datei, so that each record
+		/// is 81 characters long.
 		/// </summary>
 		private void visit(String ding) {
 			StringBuilder S = new StringBuilder("");
-			S.Append(ding);
+			S.Append(ding.PadRight(80).Substring(0,80));
 			S.Append('\n');
 			Datei.Append(S); 
 		}    
@@ -113,8 +113,8 @@ namespace IgesViewer {
 				Global = sr.ReadLine();
 				if (Global != null && Global.Length == 80) {
 				  visit(Global);
-				  // Every remaining line is copied unchecked. A later line shorter or longer than
-				  // 80 characters only shows up as misalignment in Buffer_auslesen.
+				  // Every remaining line is copied; visit() makes each one 80 columns, so a blank,
+				  // shorter or longer line does not shift the records in Buffer_auslesen.
 				  while((input=sr.ReadLine()) != null) {
 						visit(input);
 				  }
@@ -250,9 +250,8 @@ namespace IgesViewer {
 
 			while(Index < Slength)
 			{
-				// Each record is taken as exactly 81 characters: the 80 visible columns plus the
-				// '\n' that visit() appends. A line of any other length shifts every later record,
-				// and a final short record makes Substring throw.
+				// Each record is taken as exactly 81 characters: the 80 columns that visit() pads
+				// or cuts every line to, plus the '\n' it appends.
 				key = str.Substring(Index,81);
 				key2="";
 				zahl=0;

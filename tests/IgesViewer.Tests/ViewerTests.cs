@@ -49,6 +49,14 @@ namespace IgesViewer.Tests
             }
         }
 
+        [Theory]
+        [InlineData("linien_leerzeile.igs")]   // Leerzeile am Dateiende
+        public void Abweichende_Dateien_werden_gezeichnet(string name)
+        {
+            using (var z = new Zeichner(name))
+                Assert.True(z.HatFarbe(25, 0, Color.Green));
+        }
+
         [Fact]
         public void Dezimalpunkt_wird_unabhaengig_von_der_Kultur_gelesen()
         {

@@ -57,10 +57,11 @@ namespace IgesViewer
         //Uebergabe: Zeile wird übergeben
         public static void Delimiter_init(string Zeile)
         {
-		    // A header starting with "1" declares its own delimiters at columns 2 and 6. A header
-		    // starting with ",," keeps the defaults. Any other start keeps the defaults too, but
-		    // Abzug becomes 1, so every later field count in the global section is shifted down by
-		    // one.
+		    // A header starting with "1" declares its own delimiters at columns 2 and 6; the
+		    // delimiter inside "1H," is counted too, so the field counts need no shift. A header
+		    // starting with ",," or any other start keeps the defaults, and as its first field
+		    // holds no delimiter, Abzug becomes 1, so every later field count in the global
+		    // section is shifted down by one.
 		    if(Zeile.Substring(0,1).Equals("1"))
 			{
              ParDel = Zeile.Substring(2,1);
@@ -71,7 +72,7 @@ namespace IgesViewer
 			{
             ParDel = ",";
             RecDel = ";";
-				Abzug = 0;
+				Abzug = 1;
 			}
 		    else 
 			{

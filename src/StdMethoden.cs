@@ -328,7 +328,7 @@ namespace IgesViewer
 	 e=Zahlberechnen(c);
 	 if(d!=0 && e!=0)
 	 {
-	  if((int)(e/d) > 40000)
+	  if(e/d > 40000)
    	   Punkte = 40000;
 	  else Punkte = (int)(e/d);
 	 }

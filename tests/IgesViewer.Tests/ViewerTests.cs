@@ -52,6 +52,7 @@ namespace IgesViewer.Tests
         [Theory]
         [InlineData("linien_leerzeile.igs")]   // Leerzeile am Dateiende
         [InlineData("linien_kommas.igs")]      // Global Section beginnt mit ",,"
+        [InlineData("linien_aufloesung.igs")]  // feine Aufloesung, gestrichelte Linie
         public void Abweichende_Dateien_werden_gezeichnet(string name)
         {
             using (var z = new Zeichner(name))

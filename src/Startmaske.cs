@@ -286,14 +286,16 @@ namespace IgesViewer
 
                     g.DrawString(errText, drawFont, drawBrush,
                      50, (float)(panel1.Size.Height / 2));
+                    g.Dispose();
+                    drawFont.Dispose();
+                    drawBrush.Dispose();
+                    // The stream from OpenFile only checks that the file can be opened. IgesDatei
+                    // reads the file by its name.
+                    myStream.Close();
                     // Pan and zoom by dragging are disabled again until the next mouse press on
                     // the new drawing.
                     mp = 0;
                     IDatei = new IgesDatei(openFileDialog1.FileName);
-
-                    // The stream from OpenFile only checks that the file can be opened. IgesDatei
-                    // reads the file by its name.
-                    myStream.Close();
                 }
                 // A file that is not in the format leaves G unset after the error box. The panel
                 // is then cleared and stays empty until a file is opened that can be drawn.
@@ -428,11 +430,14 @@ namespace IgesViewer
                 {
                     if (neuBild != null)
                         panelGraphics.DrawImage(neuBild, 0, 0, lastSize.Width, lastSize.Width);
+                    panelGraphics.Dispose();
                     return;
                 }
                 viewChanged = false;
                 // The bitmap is square with the panel width as its side, and it is drawn at that
-                // size too.
+                // size too. The bitmap of the previous render is released first.
+                if (neuBild != null)
+                    neuBild.Dispose();
                 neuBild = new Bitmap(lastSize.Width, lastSize.Width,
                         PixelFormat.Format32bppArgb);
                 // The field g is replaced by the bitmap's Graphics, so d_text draws into this
@@ -469,8 +474,10 @@ namespace IgesViewer
                 // Drawn last, so it lies on top of the other entities. It also receives the 106
                 // and 100 objects.
                 W230.draw230(g, W304, W314, W106, W100);
+                g.Dispose();
                 panelGraphics.DrawImage(neuBild, 0, 0, lastSize.Width, lastSize.Width);
             }
+            panelGraphics.Dispose();
         }
         private void d_text()
         {
@@ -488,6 +495,8 @@ namespace IgesViewer
 
             g.DrawString("O", drawFont, drawBrush,
                     panel1.Size.Width * 4 / 5, (float)(panel1.Size.Height / 2));
+            drawFont.Dispose();
+            drawBrush.Dispose();
 
         }
         private void panel1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)

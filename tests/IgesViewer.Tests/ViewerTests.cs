@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
@@ -57,6 +58,16 @@ namespace IgesViewer.Tests
         {
             using (var z = new Zeichner(name))
                 Assert.True(z.HatFarbe(25, 0, Color.Green));
+        }
+
+        [Fact]
+        public void Neues_Bild_gibt_das_alte_frei()
+        {
+            using (var z = new Zeichner("linien.igs"))
+            {
+                z.NeuZeichnen();
+                Assert.Throws<ArgumentException>(() => z.Bild.Width);
+            }
         }
 
         [Fact]

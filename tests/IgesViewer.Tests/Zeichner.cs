@@ -30,6 +30,13 @@ namespace IgesViewer.Tests
             Bild = (Bitmap)Feld("neuBild").GetValue(Maske);
         }
 
+        /// <summary>Renders the panel once more after a view change, as a pan or zoom step does.</summary>
+        public void NeuZeichnen()
+        {
+            Maske.reset();
+            typeof(Startmaske).GetMethod("panel1_Paint", Privat).Invoke(Maske, new object[] { null, null });
+        }
+
         private static FieldInfo Feld(string name)
         {
             return typeof(Startmaske).GetField(name, Privat);

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
@@ -47,6 +48,26 @@ namespace IgesViewer.Tests
                 Assert.True(z.HatFarbe(0, 25, Color.Blue));
                 Assert.True(z.HatFarbe(30, 40, Color.Cyan));
                 Assert.False(z.HatFarbe(25, 25, Color.Green, 10));
+            }
+        }
+
+        [Theory]
+        [InlineData("linien_leerzeile.igs")]   // Leerzeile am Dateiende
+        [InlineData("linien_kommas.igs")]      // Global Section beginnt mit ",,"
+        [InlineData("linien_aufloesung.igs")]  // feine Aufloesung, gestrichelte Linie
+        public void Abweichende_Dateien_werden_gezeichnet(string name)
+        {
+            using (var z = new Zeichner(name))
+                Assert.True(z.HatFarbe(25, 0, Color.Green));
+        }
+
+        [Fact]
+        public void Neues_Bild_gibt_das_alte_frei()
+        {
+            using (var z = new Zeichner("linien.igs"))
+            {
+                z.NeuZeichnen();
+                Assert.Throws<ArgumentException>(() => z.Bild.Width);
             }
         }
 

@@ -135,6 +135,10 @@ namespace IgesViewer
 			{
 				multiplikator = StdMethoden.Punkte / ysize;
 			}
+			// A size above Punkte gives 0, which would put every point at 0; 1 is the smallest
+			// that draws.
+			if (multiplikator == 0)
+				multiplikator = 1;
 		}
 	}
 

@@ -424,9 +424,9 @@ namespace IgesViewer
 		dicke = (float)0.1;
 	 
 	 p.Width = dicke;
-	 // Codes from -1 upward use the built-in patterns, and -1 and 0 draw solid. Codes below -1
-	 // take their dash array from W304 with the sign removed.
-	 if(f>=-1)
+	 // Codes from 0 upward use the built-in patterns, and 0 draws solid. Negative codes point to
+	 // a 304 entry and take their dash array from W304 with the sign removed.
+	 if(f>=0)
 	  switch (f)
 	  {
 	   case 2: p.DashStyle=DashStyle.Custom;//Plus Dashes

@@ -82,11 +82,13 @@ namespace IgesViewer.Tests
             }
         }
 
-        [Fact]
-        public void Linie_groesser_als_die_Punktzahl_wird_gezeichnet()
+        [Theory]
+        [InlineData("linien_gross.igs")]  // Linie (110)
+        [InlineData("kopie_gross.igs")]   // Polylinie (106) ohne Linien, Zeichnungsgroesse (406)
+        public void Linie_groesser_als_die_Punktzahl_wird_gezeichnet(string name)
         {
             // Die Linie (0,0)-(2000,1000) ist laenger als die 1000 Punkte des Kopfs.
-            using (var z = new Zeichner("linien_gross.igs"))
+            using (var z = new Zeichner(name))
             {
                 Assert.True(z.HatFarbe(1000, 500, Color.Green));
                 Assert.False(z.HatFarbe(1000, 0, Color.Green, 10));
@@ -112,12 +114,13 @@ namespace IgesViewer.Tests
         [Fact]
         public void Fuenfteiliges_Linienmuster_mit_Maske_11_behaelt_drei_Laengen()
         {
-            // 304 mit den Längen 2, 1, 1, 1, 2 und der Maske 10001: Strich, drei Lücken, Strich.
+            // 304 (Eintrag 1, die Linie zeigt mit -1 darauf) mit den Längen 2, 1, 1, 1, 2 und der
+            // Maske 10001: Strich, drei Lücken, Strich.
             using (var z = new Zeichner("linien_muster.igs"))
             {
                 var w304 = (I304)typeof(Startmaske).GetField("W304", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(z.Maske);
                 float m = StdMethoden.MULTI;
-                Assert.Equal(new[] { 2 * m, 3 * m, 2 * m }, w304.getDashArray(3));
+                Assert.Equal(new[] { 2 * m, 3 * m, 2 * m }, StdMethoden.setPattern(-1, 1, w304).DashPattern);
             }
         }
 

@@ -53,10 +53,8 @@ namespace IgesViewer {
 		/// is 81 characters long.
 		/// </summary>
 		private void visit(String ding) {
-			StringBuilder S = new StringBuilder("");
-			S.Append(ding.PadRight(80).Substring(0,80));
-			S.Append('\n');
-			Datei.Append(S); 
+			Datei.Append(ding.PadRight(80).Substring(0,80));
+			Datei.Append('\n');
 		}    
 
 		/// <summary>
@@ -243,7 +241,6 @@ namespace IgesViewer {
 			bool ok2=false;
 			int Index=0;
 			int Slength=0;
-			int merker=81;
 			int zahl=0;
 
 			Slength=str.Length;
@@ -264,12 +261,12 @@ namespace IgesViewer {
 				// advance Index by 81.
 				switch(key.Substring(72,1))	{
 
-					// Global Section (queue marker)
+					// Global Section
 					case "G": 
 						G.Append(key.Substring(0,72));
   						break;
 
-					// Directory Entry Section (queue marker)
+					// Directory Entry Section
 					case "D":
 						// Einmalige Ausführung, um Trenner und Strichzahl aus der G Sektion zu lesen.
 						if (ok2==false) {
@@ -375,7 +372,7 @@ namespace IgesViewer {
 								E410A.Append(key); 
 							}
 						break;
-					// Parameter Data Section (queue marker)
+					// Parameter Data Section
 					case "P":
 						key2 = key.Substring(64,8);
 						// ok muss bei jedem Key True gesetzt werden, bis der Key False geschrieben wurde
@@ -711,7 +708,6 @@ namespace IgesViewer {
 					PointerPrev=key2;
 				}
 				Index=Index+81;
-				merker = merker + 81;
 			} // while (Index < Slength)
 
 			// W404 and W124 must exist before W410, which receives them together with W108.

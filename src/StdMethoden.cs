@@ -89,7 +89,7 @@ namespace IgesViewer
 		   string a="";
 		   string help1="";
 		   string help2="";
-		   int dumwert=0;
+		   int abstufungen=0;
 		   int count=0;
 		   lineweightwidth=0;
 
@@ -110,11 +110,11 @@ namespace IgesViewer
 				 help2 += a;
 			 }
 		   }
-		   dumwert = to_int(help1);
+		   abstufungen = to_int(help1);
 		   lineweightwidth = Zahlberechnen(help2);
 		   // A zero or unparsable count gives LWF 1, so the division never runs on zero.
-		   if(dumwert!=0)
-		     LWF = lineweightwidth/dumwert;
+		   if(abstufungen!=0)
+		     LWF = lineweightwidth/abstufungen;
 		   else
 			 LWF = 1;
 
@@ -129,8 +129,7 @@ namespace IgesViewer
 			string p = "D" + Nummer;
 			int length=0;
 			int count=72;//hier startet der Entity-Type in der ersten Zeile des Directory Eintrags
-			int[] e = new int[11];
-			int[] helpint = e;
+			int[] helpint = new int[11];
 			// Directory records are read as 81-character lines (80 columns plus a line break), so
 			// stepping by 81 from column 72 visits the sequence field "D" + number of each line.
 			length = str.Length;
@@ -157,8 +156,8 @@ namespace IgesViewer
 					break;
 				}
 			}
-			// e and helpint are the same array; if no line matches, all eleven values stay 0.
-			return e;
+			// If no line matches, all eleven values stay 0.
+			return helpint;
 		}
 
 		// Wandelt string in int um
@@ -381,7 +380,6 @@ namespace IgesViewer
 		 }
 		else
 		 {
-		 d = new double[3];
 		 d = W314.getFarbnummern(f);
 		 return Color.FromArgb((int)d[0],(int)d[1],(int)d[2]);
 		 } 

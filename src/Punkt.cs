@@ -55,4 +55,4 @@ public class Punkt {
 		}
 
 	}
-} // namespace IGESViewer
+} // namespace IgesViewer

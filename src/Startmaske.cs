@@ -67,7 +67,7 @@ namespace IgesViewer
  
         private bool viewChanged = false;
         
-        private string errText = "Bild wird geladen";
+        private string ladeText = "Bild wird geladen";
         private Bitmap neuBild;
         private int mp = 0;
         private System.ComponentModel.Container components = null;
@@ -284,7 +284,7 @@ namespace IgesViewer
                     Font drawFont = new Font("Arial", 20);
                     SolidBrush drawBrush = new SolidBrush(Color.Red);
 
-                    g.DrawString(errText, drawFont, drawBrush,
+                    g.DrawString(ladeText, drawFont, drawBrush,
                      50, (float)(panel1.Size.Height / 2));
                     g.Dispose();
                     drawFont.Dispose();

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace IgesViewer {
 	/// <summary>
-	/// Zusammenfassung für IGESdatei.
+	/// Zusammenfassung für IgesDatei.
 	/// </summary>
 	public class IgesDatei {
 		/// <summary>
@@ -40,7 +40,7 @@ namespace IgesViewer {
 		private First IFirst;
 
 /// <summary>
-/// IGESdatei - Konstruktor
+/// IgesDatei - Konstruktor
 /// </summary>
 		public IgesDatei(){}
 
@@ -717,7 +717,7 @@ namespace IgesViewer {
 			W410 = new I410(E410.ToString(),E410A.ToString(),Anzahl_410,W404,W124,W108);
         } //void 
 
-	} // class IGESDatei
+	} // class IgesDatei
 
 	public class info: System.Windows.Forms.Form {
 		private System.Windows.Forms.Label label1;

@@ -7,8 +7,6 @@ namespace viewer
 
     class Program
     {
-        private Startmaske IG3;
-
         /// <summary>
         /// Windows Forms needs the UI thread in a single-threaded apartment for clipboard,
         /// drag-and-drop and common dialogs.

@@ -33,11 +33,9 @@ namespace IgesViewer
         /// </summary>
         protected internal int[] getParameterDE102( int c )
         {
-            int[] Rueckgabe ;
+            int[] Rueckgabe = new int[2];
             int i, j, k ;
-            int[] a = new int[2] ;
 
-            Rueckgabe = a ;
             i = 0;
 
             //Falls das IGES File ein oder mehrere 102-Entities beinhaltet kann weiter 
@@ -69,24 +67,24 @@ namespace IgesViewer
         }
         private void I102_suchen( string str, string str2 ) 
         {
-            string a;
-            string str1 = "" ;
-            string str3 = "" ;
-            int b = 0;
+            string Entitaetnr;
+            string Zeile = "" ;
+            string Nummer = "" ;
+            int N = 0;
 
             for (int i = 0, j = str.Length; i < j; i += 81 )
             {
-                a = str.Substring( i, 4 );
+                Entitaetnr = str.Substring( i, 4 );
 
-                if ( a.Equals( "102," ) )
+                if ( Entitaetnr.Equals( "102," ) )
                 {
                     // Columns 66 to 72 of the line hold the pointer that Zeile_auslesen uses to
                     // fetch the full record.
-                    str3 = str.Substring( i + 65, 7 );
-                    str1 = StdMethoden.Zeile_auslesen( str3, str );
+                    Nummer = str.Substring( i + 65, 7 );
+                    Zeile = StdMethoden.Zeile_auslesen( Nummer, str );
                     // Field 1 is the number of constituents N.
-                    b = StdMethoden.Zahl_auslesen( str1, 1 );
-                    I102_auslesen( str2, str1, str3, b );
+                    N = StdMethoden.Zahl_auslesen( Zeile, 1 );
+                    I102_auslesen( str2, Zeile, Nummer, N );
                 }
             }
         }

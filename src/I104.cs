@@ -69,8 +69,8 @@ namespace IgesViewer
         {
             string part;
 
-            string suchzeile1 = "";
-            string suchzeile2 = "";
+            string Zeile = "";
+            string Nummer = "";
 
             // Records are 81 characters long. The first four characters of a parameter record are
             // compared with "104," to find conic arc entries.
@@ -82,8 +82,8 @@ namespace IgesViewer
                     // The seven characters at offset 65 are the directory pointer of this
                     // parameter record. They are used to fetch display parameters and the full
                     // parameter text.
-                    suchzeile2 = str.Substring(a + 65, 7);
-                    int[] darParam = StdMethoden.Darstellungsparameter(suchzeile2, str2);
+                    Nummer = str.Substring(a + 65, 7);
+                    int[] darParam = StdMethoden.Darstellungsparameter(Nummer, str2);
 
                     this.PArray.SetValue(darParam[0], this.int104 + 1, 0);
                     this.PArray.SetValue(darParam[1], this.int104 + 1, 1);
@@ -93,13 +93,13 @@ namespace IgesViewer
                     this.PArray.SetValue(darParam[3], this.int104 + 1, 5);
                     this.PArray.SetValue(darParam[4], this.int104 + 1, 6);                //4. Transf. Matrix
                     this.PArray.SetValue(darParam[8], this.int104 + 1, 7);
-                    this.PArray.SetValue(StdMethoden.to_int(suchzeile2), this.int104 + 1, 8);
+                    this.PArray.SetValue(StdMethoden.to_int(Nummer), this.int104 + 1, 8);
 
                     // Geometry is read only when the form value stored in column 4 is positive.
                     if (darParam[5] > 0)
                     {
-                        suchzeile1 = StdMethoden.Zeile_auslesen(suchzeile2, str);
-                        this.linie(suchzeile1, suchzeile2);
+                        Zeile = StdMethoden.Zeile_auslesen(Nummer, str);
+                        this.linie(Zeile, Nummer);
                     }
                 }
             }
@@ -179,15 +179,15 @@ namespace IgesViewer
 
             // Every curve is approximated by 20 straight segments.
             int schritte = 20;
-            int[] line = new int[4];
+            int[] line;
 
             if ((int)this.PArray.GetValue(nr, 4) == 1)
             {
                 double halbachse0;
                 double halbachse1;
 
-                double startradius;
-                double endradius;
+                double startwinkel;
+                double endwinkel;
 
                 // From the conic A*x² + C*y² + F = 0 (coefficients in C columns 0, 2 and 5), the
                 // semi-axes are sqrt(-F/A) and sqrt(-F/C). Example: A=1, C=4, F=-16 gives 4 along
@@ -195,8 +195,8 @@ namespace IgesViewer
                 halbachse0 = Math.Sqrt(-(double)this.C.GetValue(nr, 5) / (double)this.C.GetValue(nr, 0));
                 halbachse1 = Math.Sqrt(-(double)this.C.GetValue(nr, 5) / (double)this.C.GetValue(nr, 2));
 
-                startradius = 0.0;
-                endradius = 0.0;
+                startwinkel = 0.0;
+                endwinkel = 0.0;
 
                 EP = new Punkt(this.PA[nr].x, this.PA[nr].y, this.PA[nr].z);
 
@@ -210,86 +210,86 @@ namespace IgesViewer
                 if (this.PA[nr].y == 0)
                 {
                     if (this.PA[nr].x >= 0)
-                        startradius = 0;
+                        startwinkel = 0;
                     if (this.PA[nr].x < 0)
-                        startradius = Math.PI;
+                        startwinkel = Math.PI;
                 }
                 else if (this.PA[nr].x / halbachse0 <= 1 && this.PA[nr].x / halbachse0 >= -1)
                 {
                     if (this.PA[nr].x == 0)
                     {
-                        startradius = Math.Asin(this.PA[nr].y / halbachse1);
+                        startwinkel = Math.Asin(this.PA[nr].y / halbachse1);
                         if (this.PA[nr].y < 0)
-                            startradius = 2 * Math.PI + startradius;
+                            startwinkel = 2 * Math.PI + startwinkel;
                     }
                     else
                     {
                         if (this.PA[nr].y > 0)
-                            startradius = Math.Acos(this.PA[nr].x / halbachse0);
+                            startwinkel = Math.Acos(this.PA[nr].x / halbachse0);
 
                         if (this.PA[nr].y < 0)
-                            startradius = 2 * Math.PI - Math.Acos(this.PA[nr].x / halbachse0);
+                            startwinkel = 2 * Math.PI - Math.Acos(this.PA[nr].x / halbachse0);
                     }
                 }
                 else
                 {
                     if (this.PA[nr].x / halbachse0 > 1)
-                        startradius = 0;
+                        startwinkel = 0;
                     if (this.PA[nr].x / halbachse0 < -1)
-                        startradius = Math.PI;
+                        startwinkel = Math.PI;
                 }
 
                 // The same angle recovery as for the start point, applied to the end point.
                 if (this.PE[nr].y == 0)
                 {
                     if (this.PE[nr].x >= 0)
-                        endradius = 0;
+                        endwinkel = 0;
                     if (this.PE[nr].x < 0)
-                        endradius = Math.PI;
+                        endwinkel = Math.PI;
                 }
                 else if (this.PE[nr].x / halbachse0 <= 1 && this.PE[nr].x / halbachse0 >= -1)
                 {
                     if (this.PE[nr].x == 0)
                     {
-                        endradius = Math.Asin(this.PE[nr].y / halbachse1);
+                        endwinkel = Math.Asin(this.PE[nr].y / halbachse1);
                         if (this.PE[nr].y < 0)
-                            endradius = 2 * Math.PI + endradius;
+                            endwinkel = 2 * Math.PI + endwinkel;
                     }
                     else
                     {
                         if (this.PE[nr].y > 0)
-                            endradius = Math.Acos(this.PE[nr].x / halbachse0);
+                            endwinkel = Math.Acos(this.PE[nr].x / halbachse0);
 
                         if (this.PE[nr].y < 0)
-                            endradius = 2 * Math.PI - Math.Acos(this.PE[nr].x / halbachse0);
+                            endwinkel = 2 * Math.PI - Math.Acos(this.PE[nr].x / halbachse0);
                     }
                 }
                 else
                 {
                     if (this.PE[nr].x / halbachse0 > 1)
-                        endradius = 0;
+                        endwinkel = 0;
                     if (this.PE[nr].x / halbachse0 < -1)
-                        endradius = Math.PI;
+                        endwinkel = Math.PI;
                 }
 
                 // Equal start and end angles mean a closed ellipse, swept in 20 steps of 18
                 // degrees. When the end angle is below the start angle, the arc wraps through
                 // zero. Example: start 3π/2, end π/2 gives a sweep of 2π - 3π/2 + π/2 = π.
-                if (startradius == endradius)
+                if (startwinkel == endwinkel)
                     part = 2 * Math.PI / schritte;
-                else if (endradius > startradius)
-                    part = (endradius - startradius) / schritte;
+                else if (endwinkel > startwinkel)
+                    part = (endwinkel - startwinkel) / schritte;
                 else
-                    part = (2 * Math.PI - startradius + endradius) / schritte;
+                    part = (2 * Math.PI - startwinkel + endwinkel) / schritte;
 
                 // EP starts at the start point, so the first segment runs from PA to the point at
-                // posi = startradius, which is nearly zero length. The 21 passes give 20 real
+                // posi = startwinkel, which is nearly zero length. The 21 passes give 20 real
                 // segments.
                 for (int a = 0; a <= schritte; a++)
                 {
                     AP.set1(EP.x, EP.y, EP.z);
 
-                    posi = startradius + a * part;
+                    posi = startwinkel + a * part;
                     EP.set1(halbachse0 * Math.Cos(posi), halbachse1 * Math.Sin(posi), this.PA[nr].z);
 
                     line = this.umwandeln(AP, EP, nr);
@@ -321,24 +321,24 @@ namespace IgesViewer
 
                     endHoehe = this.PE[nr].y / halbachseHoehe;
 
-                    double anfLaenge;
-                    double endLaenge;
+                    double anfWinkel;
+                    double endWinkel;
 
                     // atan(y/b) gives the parameter t whose tan t matches the point's y. Because t
                     // stays within (-π/2, π/2), cos t > 0 and only the branch with positive x is
                     // drawn.
-                    anfLaenge = Math.Atan(anfHoehe);
-                    endLaenge = Math.Atan(endHoehe);
+                    anfWinkel = Math.Atan(anfHoehe);
+                    endWinkel = Math.Atan(endHoehe);
 
-                    if (anfLaenge < endLaenge)
+                    if (anfWinkel < endWinkel)
                     {
-                        part = (endLaenge - anfLaenge) / schritte;
+                        part = (endWinkel - anfWinkel) / schritte;
 
                         for (int a = 0; a <= schritte; a++)
                         {
                             AP.set1(EP.x, EP.y, EP.z);
 
-                            posi = anfLaenge + a * part;
+                            posi = anfWinkel + a * part;
                             EP.set1(halbachseLaenge / Math.Cos(posi), halbachseHoehe * Math.Tan(posi), this.PA[nr].z);
 
                             line = this.umwandeln(AP, EP, nr);
@@ -346,17 +346,17 @@ namespace IgesViewer
                             g.DrawLine(anyPen, line[0], line[1], line[2], line[3]);
                         }
                     }
-                    // For a reversed arc, posi runs from -anfLaenge upward and is negated inside
+                    // For a reversed arc, posi runs from -anfWinkel upward and is negated inside
                     // cos and tan, so the trace goes from the start point toward the end point.
-                    if (anfLaenge > endLaenge)
+                    if (anfWinkel > endWinkel)
                     {
-                        part = (-endLaenge + anfLaenge) / schritte;
+                        part = (-endWinkel + anfWinkel) / schritte;
 
                         for (int a = 0; a <= schritte; a++)
                         {
                             AP.set1(EP.x, EP.y, EP.z);
 
-                            posi = -anfLaenge + a * part;
+                            posi = -anfWinkel + a * part;
                             EP.set1(halbachseLaenge / Math.Cos(-posi), halbachseHoehe * Math.Tan(-posi), this.PA[nr].z);
 
                             line = this.umwandeln(AP, EP, nr);
@@ -386,21 +386,21 @@ namespace IgesViewer
 
                     endLaenge = this.PE[nr].x / halbachseLaenge;
 
-                    double anfHoehe;
-                    double endHoehe;
+                    double anfWinkel;
+                    double endWinkel;
 
-                    anfHoehe = Math.Atan(anfLaenge);
-                    endHoehe = Math.Atan(endLaenge);
+                    anfWinkel = Math.Atan(anfLaenge);
+                    endWinkel = Math.Atan(endLaenge);
 
-                    if (anfHoehe < endHoehe)
+                    if (anfWinkel < endWinkel)
                     {
-                        part = (endHoehe - anfHoehe) / schritte;
+                        part = (endWinkel - anfWinkel) / schritte;
 
                         for (int a = 0; a <= schritte; a++)
                         {
                             AP.set1(EP.x, EP.y, EP.z);
 
-                            posi = anfHoehe + a * part;
+                            posi = anfWinkel + a * part;
                             EP.set1(halbachseLaenge * Math.Tan(posi), halbachseHoehe / Math.Cos(posi), this.PA[nr].z);
 
                             line = this.umwandeln(AP, EP, nr);
@@ -408,15 +408,15 @@ namespace IgesViewer
                             g.DrawLine(anyPen, line[0], line[1], line[2], line[3]);
                         }
                     }
-                    if (anfHoehe > endHoehe)
+                    if (anfWinkel > endWinkel)
                     {
-                        part = (-endHoehe + anfHoehe) / schritte;
+                        part = (-endWinkel + anfWinkel) / schritte;
 
                         for (int a = 0; a <= schritte; a++)
                         {
                             AP.set1(EP.x, EP.y, EP.z);
 
-                            posi = -anfHoehe + a * part;
+                            posi = -anfWinkel + a * part;
                             EP.set1(halbachseLaenge * Math.Tan(-posi), halbachseHoehe / Math.Cos(-posi), this.PA[nr].z);
 
                             line = this.umwandeln(AP, EP, nr);
@@ -523,9 +523,9 @@ namespace IgesViewer
         private int[] umwandeln(Punkt AP, Punkt EP, int nr)
         {
             int[] coord = new int[4];
-            int dex = 0;
-            int ge = 0;
-            bool zeichnen = false;
+            int ND = 0;
+            int NU = 0;
+            bool Abbruch = false;
 
             int[] param;
 
@@ -533,24 +533,24 @@ namespace IgesViewer
             // 3.
             if ((int)this.PArray.GetValue(nr, 7) == 1 || (int)this.PArray.GetValue(nr, 7) == 3)
             {
-                if (zeichnen == false)
+                if (Abbruch == false)
                 {
                     param = this.W228.getParameterGE((int)this.PArray.GetValue(nr, 8));
 
                     if (param[0] > 0)
-                        dex = param[0];
+                        ND = param[0];
                     if (param[1] > 0)
-                        ge = param[1];
-                    if (param[0] > 0 || param[1] > 0) zeichnen = true;
+                        NU = param[1];
+                    if (param[0] > 0 || param[1] > 0) Abbruch = true;
                 }
-                if (zeichnen == false)
+                if (Abbruch == false)
                 {
                     param = this.W102.getParameterDE102((int)this.PArray.GetValue(nr, 8));
 
                     if (param[0] > 0)
-                        dex = param[0];
+                        ND = param[0];
                     if (param[1] > 0)
-                        ge = param[1];
+                        NU = param[1];
                 }
             }
 
@@ -563,7 +563,7 @@ namespace IgesViewer
                 }
                 // The entity's own view clip is skipped when it equals the view already found, so
                 // the same view is not clipped twice.
-                if ((int)this.PArray.GetValue(nr, 5) != 0 && (int)this.PArray.GetValue(nr, 5) != dex)
+                if ((int)this.PArray.GetValue(nr, 5) != 0 && (int)this.PArray.GetValue(nr, 5) != ND)
                 {
                     AP = this.W410.clip((int)this.PArray.GetValue(nr, 5), AP);
                     EP = this.W410.clip((int)this.PArray.GetValue(nr, 5), EP);
@@ -571,17 +571,17 @@ namespace IgesViewer
             }
             // The looked-up transform is applied after the entity's own transform and clip, and
             // the looked-up view clips last. Changing this order changes where points land.
-            if (dex != 0 || ge != 0)
+            if (ND != 0 || NU != 0)
             {
-                if (ge != 0)
+                if (NU != 0)
                 {
-                    AP = this.W124.transform(ge, AP);
-                    EP = this.W124.transform(ge, EP);
+                    AP = this.W124.transform(NU, AP);
+                    EP = this.W124.transform(NU, EP);
                 }
-                if (dex != 0)
+                if (ND != 0)
                 {
-                    AP = this.W410.clip(dex, AP);
-                    EP = this.W410.clip(dex, EP);
+                    AP = this.W410.clip(ND, AP);
+                    EP = this.W410.clip(ND, EP);
                 }
             }
 

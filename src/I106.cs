@@ -71,12 +71,12 @@ namespace IgesViewer
                 if (part.Equals("106,"))
                 {
                     suchzeile1 = str.Substring(a, 64);
-                    int darstellungsid = this.ueberpruefen(str.Substring(a + 65, 7), str2);
+                    int formnummer = this.ueberpruefen(str.Substring(a + 65, 7), str2);
 
                     // The rows reserved here must equal the rows that linie and linie2 fill. Forms
                     // 11, 12 and 63 join n points with n-1 segments. Forms 20 and 30 pair points,
                     // giving n/2 lines. Form 40 skips one leading value, giving (n-1)/2 lines.
-                    switch (darstellungsid)
+                    switch (formnummer)
                     {
                         case 11:
                             zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
@@ -116,9 +116,9 @@ namespace IgesViewer
         private void I106_suchen(string str, string str2)
         {
             string part;
-            string suchzeile1 = "";
-            string suchzeile2 = "";
-            int darstellungsid = 0;
+            string Zeile = "";
+            string Nummer = "";
+            int schritt = 0;
             int iterator = 0;
             int versatz = 0;
             int zahl = 0;
@@ -129,62 +129,62 @@ namespace IgesViewer
 
                 if (part.Equals("106,"))
                 {
-                    suchzeile2 = str.Substring(a + 65, 7);
-                    int darstellungsnr = this.ueberpruefen(suchzeile2, str2);
+                    Nummer = str.Substring(a + 65, 7);
+                    int formnummer = this.ueberpruefen(Nummer, str2);
 
-                    // The second argument passed to linie is the loop step, 1 for chained points
+                    // The fifth argument passed to linie is the loop step, 1 for chained points
                     // and 2 for pairs. The last argument is the field offset, 2 for form 40, which
                     // skips two leading fields; form 40 pairs only the zahl - 1 points after the
                     // first, as its count in I106_anzahl does.
-                    switch (darstellungsnr)
+                    switch (formnummer)
                     {
                         case 11:
-                            suchzeile1 = StdMethoden.Zeile_auslesen(suchzeile2, str);
-                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
-                            darstellungsid = 1;
+                            Zeile = StdMethoden.Zeile_auslesen(Nummer, str);
+                            zahl = StdMethoden.Zahl_auslesen(Zeile, 2);
+                            schritt = 1;
                             iterator = 0;
 
-                            this.linie(zahl, suchzeile1, suchzeile2, str2, darstellungsid, iterator);
+                            this.linie(zahl, Zeile, Nummer, str2, schritt, iterator);
                             break;
                         case 12:
-                            suchzeile1 = StdMethoden.Zeile_auslesen(suchzeile2, str);
-                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
-                            darstellungsid = 1;
+                            Zeile = StdMethoden.Zeile_auslesen(Nummer, str);
+                            zahl = StdMethoden.Zahl_auslesen(Zeile, 2);
+                            schritt = 1;
                             iterator = 0;
 
-                            this.linie2(zahl, suchzeile1, suchzeile2, str2, darstellungsid, iterator);
+                            this.linie2(zahl, Zeile, Nummer, str2, schritt, iterator);
                             break;
                         case 20:
-                            suchzeile1 = StdMethoden.Zeile_auslesen(suchzeile2, str);
-                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
-                            darstellungsid = 2;
+                            Zeile = StdMethoden.Zeile_auslesen(Nummer, str);
+                            zahl = StdMethoden.Zahl_auslesen(Zeile, 2);
+                            schritt = 2;
                             iterator = 0;
 
-                            this.linie(zahl, suchzeile1, suchzeile2, str2, darstellungsid, iterator);
+                            this.linie(zahl, Zeile, Nummer, str2, schritt, iterator);
                             break;
                         case 30:
-                            suchzeile1 = StdMethoden.Zeile_auslesen(suchzeile2, str);
-                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
-                            darstellungsid = 2;
+                            Zeile = StdMethoden.Zeile_auslesen(Nummer, str);
+                            zahl = StdMethoden.Zahl_auslesen(Zeile, 2);
+                            schritt = 2;
                             versatz = 0;
 
-                            this.linie(zahl, suchzeile1, suchzeile2, str2, darstellungsid, versatz);
+                            this.linie(zahl, Zeile, Nummer, str2, schritt, versatz);
                             break;
                         case 40:
-                            suchzeile1 = StdMethoden.Zeile_auslesen(suchzeile2, str);
-                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
+                            Zeile = StdMethoden.Zeile_auslesen(Nummer, str);
+                            zahl = StdMethoden.Zahl_auslesen(Zeile, 2);
                             versatz = 2;
-                            darstellungsid = 2;
+                            schritt = 2;
 
-                            this.linie(zahl - 1, suchzeile1, suchzeile2, str2, darstellungsid, versatz);
+                            this.linie(zahl - 1, Zeile, Nummer, str2, schritt, versatz);
                             break;
                         case 63:
-                            suchzeile1 = StdMethoden.Zeile_auslesen(suchzeile2, str);
-                            zahl = StdMethoden.Zahl_auslesen(suchzeile1, 2);
-                            darstellungsid = 1;
+                            Zeile = StdMethoden.Zeile_auslesen(Nummer, str);
+                            zahl = StdMethoden.Zahl_auslesen(Zeile, 2);
+                            schritt = 1;
                             versatz = 0;
 
-                            this.linie(zahl, suchzeile1, suchzeile2, str2, darstellungsid, versatz);
+                            this.linie(zahl, Zeile, Nummer, str2, schritt, versatz);
                             break;
                         default:
                             break;
@@ -194,34 +194,34 @@ namespace IgesViewer
         }
         /// <summary>
         /// Parameters are split on ParDel and read up to RecDel. Field 3 is the common Z value. For
-        /// segment a, X1, Y1, X2 and Y2 are fields 2a+2 to 2a+5 plus faktor. Example: a=1, faktor=0
+        /// segment a, X1, Y1, X2 and Y2 are fields 2a+2 to 2a+5 plus versatz. Example: a=1, versatz=0
         /// reads fields 4 to 7.
         /// </summary>
-        private void linie(int zahl, string Zeile, string Nummer, string str, int iterator, int faktor)
+        private void linie(int zahl, string Zeile, string Nummer, string str, int schritt, int versatz)
         {
             int anzahl;
             int stelle;
             string part;
 
-            string part4;
-            string part5;
-            string part6;
-            string part7;
-            string part10;
+            string X1;
+            string Y1;
+            string X2;
+            string Y2;
+            string ZT;
 
-            // The loop makes one pass per segment, with step iterator. Example: zahl=4 with step 2
+            // The loop makes one pass per segment, with step schritt. Example: zahl=4 with step 2
             // makes passes a=1 and a=3, which gives 2 lines and matches 4/2.
-            for (int a = 1; a < zahl; a = a + iterator)
+            for (int a = 1; a < zahl; a = a + schritt)
             {
                 stelle = 0;
                 anzahl = 0;
 
                 part = "";
-                part4 = "";
-                part5 = "";
-                part6 = "";
-                part7 = "";
-                part10 = "";
+                X1 = "";
+                Y1 = "";
+                X2 = "";
+                Y2 = "";
+                ZT = "";
 
                 this.int106++;
 
@@ -237,32 +237,32 @@ namespace IgesViewer
                     {
                         if (anzahl == 3)
                         {
-                            part10 += part; //Z
+                            ZT += part; //Z
                         }
-                        if (anzahl == 2 * a + 2 + faktor)
+                        if (anzahl == 2 * a + 2 + versatz)
                         {
-                            part4 += part; //X1
+                            X1 += part; //X1
                         }
-                        if (anzahl == 2 * a + 3 + faktor)
+                        if (anzahl == 2 * a + 3 + versatz)
                         {
-                            part5 += part; //Y1
+                            Y1 += part; //Y1
                         }
-                        if (anzahl == 2 * a + 4 + faktor)
+                        if (anzahl == 2 * a + 4 + versatz)
                         {
-                            part6 += part; //X2
+                            X2 += part; //X2
                         }
-                        if (anzahl == 2 * a + 5 + faktor)
+                        if (anzahl == 2 * a + 5 + versatz)
                         {
                             // The record delimiter ends the last field, so it must not become part
                             // of the final Y value.
                             if (!part.Equals(StdMethoden.RecDel))
-                                part7 += part;
+                                Y2 += part;
                         }
                     }
                 }
-                this.PA0[this.int106] = new Punkt(StdMethoden.Zahlberechnen(part4), StdMethoden.Zahlberechnen(part5), StdMethoden.Zahlberechnen(part10));
+                this.PA0[this.int106] = new Punkt(StdMethoden.Zahlberechnen(X1), StdMethoden.Zahlberechnen(Y1), StdMethoden.Zahlberechnen(ZT));
 
-                this.PA1[this.int106] = new Punkt(StdMethoden.Zahlberechnen(part6), StdMethoden.Zahlberechnen(part7), StdMethoden.Zahlberechnen(part10));
+                this.PA1[this.int106] = new Punkt(StdMethoden.Zahlberechnen(X2), StdMethoden.Zahlberechnen(Y2), StdMethoden.Zahlberechnen(ZT));
 
                 int[] darParam = StdMethoden.Darstellungsparameter(Nummer, str);
                 this.KoordArray.SetValue(darParam[0], this.int106, 4);  //Farbe
@@ -271,9 +271,9 @@ namespace IgesViewer
                 this.KoordArray.SetValue(darParam[7], this.int106, 7);  //Sichtbar/Unsichtbar
                 this.KoordArray.SetValue(StdMethoden.to_int(Nummer), this.int106, 8);
 
-                int dex = 0;
-                int ge = 0;
-                bool zeichnen = false;
+                int ND = 0;
+                int NU = 0;
+                bool Abbruch = false;
 
                 if (darParam[8] == 1 || darParam[8] == 3)
                 {
@@ -284,42 +284,42 @@ namespace IgesViewer
                     {
                         if (this.DimenArray.GetValue(b, 8).Equals(Nummer) || this.DimenArray.GetValue(b, 9).Equals(Nummer))
                         {
-                            dex = StdMethoden.to_int((string)DimenArray.GetValue(b, 10));
-                            ge = StdMethoden.to_int((string)DimenArray.GetValue(b, 11));
-                            zeichnen = true;
+                            ND = StdMethoden.to_int((string)DimenArray.GetValue(b, 10));
+                            NU = StdMethoden.to_int((string)DimenArray.GetValue(b, 11));
+                            Abbruch = true;
                         }
                     }
 
                     int[] param;
 
-                    if (zeichnen == false)
+                    if (Abbruch == false)
                     {
                         param = this.W230.getParameterDE230((int)this.KoordArray.GetValue(this.int106, 8));
 
                         if (param[0] > 0)
-                            dex = param[0];
+                            ND = param[0];
                         if (param[1] > 0)
-                            ge = param[1];
-                        if (param[0] > 0 || param[1] > 0) zeichnen = true;
+                            NU = param[1];
+                        if (param[0] > 0 || param[1] > 0) Abbruch = true;
                     }
-                    if (zeichnen == false)
+                    if (Abbruch == false)
                     {
                         param = this.W228.getParameterGE((int)this.KoordArray.GetValue(this.int106, 8));
 
                         if (param[0] > 0)
-                            dex = param[0];
+                            ND = param[0];
                         if (param[1] > 0)
-                            ge = param[1];
-                        if (param[0] > 0 || param[1] > 0) zeichnen = true;
+                            NU = param[1];
+                        if (param[0] > 0 || param[1] > 0) Abbruch = true;
                     }
-                    if (zeichnen == false)
+                    if (Abbruch == false)
                     {
                         param = this.W102.getParameterDE102((int)this.KoordArray.GetValue(this.int106, 8));
 
                         if (param[0] > 0)
-                            dex = param[0];
+                            ND = param[0];
                         if (param[1] > 0)
-                            ge = param[1];
+                            NU = param[1];
                     }
                 }
                 // The entity's own transform comes first, then its view clip, unless that view is
@@ -332,46 +332,46 @@ namespace IgesViewer
                         this.PA0[this.int106] = this.W124.transform(darParam[4], this.PA0[this.int106]);
                         this.PA1[this.int106] = this.W124.transform(darParam[4], this.PA1[this.int106]);
                     }
-                    if (darParam[3] != 0 && darParam[3] != dex)
+                    if (darParam[3] != 0 && darParam[3] != ND)
                     {
                         this.PA0[this.int106] = this.W410.clip(darParam[3], this.PA0[this.int106]);
                         this.PA1[this.int106] = this.W410.clip(darParam[3], this.PA1[this.int106]);
                     }
                 }
-                if (dex != 0 || ge != 0)
+                if (ND != 0 || NU != 0)
                 {
-                    if (ge != 0)
+                    if (NU != 0)
                     {
-                        this.PA0[this.int106] = this.W124.transform(ge, this.PA0[this.int106]);
-                        this.PA1[this.int106] = this.W124.transform(ge, this.PA1[this.int106]);
+                        this.PA0[this.int106] = this.W124.transform(NU, this.PA0[this.int106]);
+                        this.PA1[this.int106] = this.W124.transform(NU, this.PA1[this.int106]);
                     }
-                    if (dex != 0)
+                    if (ND != 0)
                     {
-                        this.PA0[this.int106] = this.W410.clip(dex, this.PA0[this.int106]);
-                        this.PA1[this.int106] = this.W410.clip(dex, this.PA1[this.int106]);
+                        this.PA0[this.int106] = this.W410.clip(ND, this.PA0[this.int106]);
+                        this.PA1[this.int106] = this.W410.clip(ND, this.PA1[this.int106]);
                     }
                 }
             }
         }
         /// <summary>
         /// Form 12 carries 3D points. For segment b, start X, Y, Z and end X, Y, Z are fields 3b to
-        /// 3b+5 plus faktor. Example: b=1 reads fields 3 to 8.
+        /// 3b+5 plus versatz. Example: b=1 reads fields 3 to 8.
         /// </summary>
-        private void linie2(int zahl, string Zeile, string Nummer, string str, int iterator, int faktor)
+        private void linie2(int zahl, string Zeile, string Nummer, string str, int schritt, int versatz)
         {
             // Display parameters are fetched once for the whole entity, because every segment
             // shares the same directory entry.
             int[] darParam = StdMethoden.Darstellungsparameter(Nummer, str);
-            for (int b = 1; b < zahl; b = b + iterator)
+            for (int b = 1; b < zahl; b = b + schritt)
             {
                 int anzahl = 0;
                 string part = "";
-                string part4 = "";
-                string part5 = "";
-                string part6 = "";
-                string part7 = "";
-                string part8 = "";
-                string part9 = "";
+                string X1 = "";
+                string Y1 = "";
+                string Z1 = "";
+                string X2 = "";
+                string Y2 = "";
+                string Z2 = "";
 
                 this.int106++;
 
@@ -385,37 +385,37 @@ namespace IgesViewer
                     }
                     else
                     {
-                        if (anzahl == 3 * b + faktor)
+                        if (anzahl == 3 * b + versatz)
                         {
-                            part4 += part;
+                            X1 += part;
                         }
-                        if (anzahl == 3 * b + 1 + faktor)
+                        if (anzahl == 3 * b + 1 + versatz)
                         {
-                            part5 += part;
+                            Y1 += part;
                         }
-                        if (anzahl == 3 * b + 2 + faktor)
+                        if (anzahl == 3 * b + 2 + versatz)
                         {
-                            part6 += part;
+                            Z1 += part;
                         }
 
-                        if (anzahl == 3 * b + 3 + faktor)
+                        if (anzahl == 3 * b + 3 + versatz)
                         {
-                            part7 += part;
+                            X2 += part;
 
                         }
-                        if (anzahl == 3 * b + 4 + faktor)
+                        if (anzahl == 3 * b + 4 + versatz)
                         {
-                            part8 += part;
+                            Y2 += part;
                         }
-                        if (anzahl == 3 * b + 5 + faktor)
+                        if (anzahl == 3 * b + 5 + versatz)
                         {
                             if (!part.Equals(StdMethoden.RecDel))
-                                part9 += part;
+                                Z2 += part;
                         }
                     }
                 }
-                this.PA0[this.int106] = new Punkt(StdMethoden.Zahlberechnen(part4), StdMethoden.Zahlberechnen(part5), StdMethoden.Zahlberechnen(part6));
-                this.PA1[this.int106] = new Punkt(StdMethoden.Zahlberechnen(part7), StdMethoden.Zahlberechnen(part8), StdMethoden.Zahlberechnen(part9));
+                this.PA0[this.int106] = new Punkt(StdMethoden.Zahlberechnen(X1), StdMethoden.Zahlberechnen(Y1), StdMethoden.Zahlberechnen(Z1));
+                this.PA1[this.int106] = new Punkt(StdMethoden.Zahlberechnen(X2), StdMethoden.Zahlberechnen(Y2), StdMethoden.Zahlberechnen(Z2));
 
                 this.KoordArray.SetValue(darParam[0], this.int106, 4);  //Farbe
                 this.KoordArray.SetValue(darParam[1], this.int106, 5);
@@ -423,9 +423,9 @@ namespace IgesViewer
                 this.KoordArray.SetValue(darParam[7], this.int106, 7);  //Sichtbar/Unsichtbar
                 this.KoordArray.SetValue(StdMethoden.to_int(Nummer), this.int106, 8);
 
-                int dex = 0;
-                int ge = 0;
-                bool zeichnen = false;
+                int ND = 0;
+                int NU = 0;
+                bool Abbruch = false;
 
                 if (darParam[8] == 1 || darParam[8] == 3)
                 {
@@ -433,32 +433,32 @@ namespace IgesViewer
                     {
                         if (this.DimenArray.GetValue(c, 8).Equals(Nummer) || this.DimenArray.GetValue(c, 9).Equals(Nummer))
                         {
-                            dex = StdMethoden.to_int((string)DimenArray.GetValue(c, 10));
-                            ge = StdMethoden.to_int((string)DimenArray.GetValue(c, 11));
-                            zeichnen = true;
+                            ND = StdMethoden.to_int((string)DimenArray.GetValue(c, 10));
+                            NU = StdMethoden.to_int((string)DimenArray.GetValue(c, 11));
+                            Abbruch = true;
                         }
                     }
 
                     int[] param;
 
-                    if (zeichnen == false)
+                    if (Abbruch == false)
                     {
                         param = this.W228.getParameterGE((int)this.KoordArray.GetValue(this.int106, 8));
 
                         if (param[0] > 0)
-                            dex = param[0];
+                            ND = param[0];
                         if (param[1] > 0)
-                            ge = param[1];
-                        if (param[0] > 0 || param[1] > 0) zeichnen = true;
+                            NU = param[1];
+                        if (param[0] > 0 || param[1] > 0) Abbruch = true;
                     }
-                    if (zeichnen == false)
+                    if (Abbruch == false)
                     {
                         param = this.W102.getParameterDE102((int)this.KoordArray.GetValue(this.int106, 8));
 
                         if (param[0] > 0)
-                            dex = param[0];
+                            ND = param[0];
                         if (param[1] > 0)
-                            ge = param[1];
+                            NU = param[1];
                     }
                 }
                 if (darParam[3] != 0 || darParam[4] != 0)
@@ -468,23 +468,23 @@ namespace IgesViewer
                         this.PA0[this.int106] = this.W124.transform(darParam[4], this.PA0[this.int106]);
                         this.PA1[this.int106] = this.W124.transform(darParam[4], this.PA1[this.int106]);
                     }
-                    if (darParam[3] != 0 && darParam[3] != dex)
+                    if (darParam[3] != 0 && darParam[3] != ND)
                     {
                         this.PA0[this.int106] = this.W410.clip(darParam[3], this.PA0[this.int106]);
                         this.PA1[this.int106] = this.W410.clip(darParam[3], this.PA1[this.int106]);
                     }
                 }
-                if (dex != 0 || ge != 0)
+                if (ND != 0 || NU != 0)
                 {
-                    if (ge != 0)
+                    if (NU != 0)
                     {
-                        this.PA0[this.int106] = this.W124.transform(ge, this.PA0[this.int106]);
-                        this.PA1[this.int106] = this.W124.transform(ge, this.PA1[this.int106]);
+                        this.PA0[this.int106] = this.W124.transform(NU, this.PA0[this.int106]);
+                        this.PA1[this.int106] = this.W124.transform(NU, this.PA1[this.int106]);
                     }
-                    if (dex != 0)
+                    if (ND != 0)
                     {
-                        this.PA0[this.int106] = this.W410.clip(dex, this.PA0[this.int106]);
-                        this.PA1[this.int106] = this.W410.clip(dex, this.PA1[this.int106]);
+                        this.PA0[this.int106] = this.W410.clip(ND, this.PA0[this.int106]);
+                        this.PA1[this.int106] = this.W410.clip(ND, this.PA1[this.int106]);
                     }
                 }
             }
@@ -501,7 +501,7 @@ namespace IgesViewer
 
             int i = 72;
 
-            int darstellungsnr = 0;
+            int formnummer = 0;
 
             int laenge = str.Length;
 
@@ -518,37 +518,37 @@ namespace IgesViewer
                     // 39 becomes 30. Forms 11 and 12 are tested first.
                     if (str.Substring(i + 42, 7).Equals("     11"))
                     {
-                        darstellungsnr = 11;
+                        formnummer = 11;
                         break;
                     }
                     else if (str.Substring(i + 42, 7).Equals("     12"))
                     {
-                        darstellungsnr = 12;
+                        formnummer = 12;
                         break;
                     }
                     else if (str.Substring(i + 42, 6).Equals("     2"))
                     {
-                        darstellungsnr = 20;
+                        formnummer = 20;
                         break;
                     }
                     else if (str.Substring(i + 42, 6).Equals("     3"))
                     {
-                        darstellungsnr = 30;
+                        formnummer = 30;
                         break;
                     }
                     else if (str.Substring(i + 42, 7).Equals("     40"))
                     {
-                        darstellungsnr = 40;
+                        formnummer = 40;
                         break;
                     }
                     else if (str.Substring(i + 42, 7).Equals("     63"))
                     {
-                        darstellungsnr = 63;
+                        formnummer = 63;
                         break;
                     }
                 }
             }
-            return darstellungsnr;
+            return formnummer;
         }
         private void I106_koord_umw()
         {

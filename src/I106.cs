@@ -119,7 +119,6 @@ namespace IgesViewer
             string Zeile = "";
             string Nummer = "";
             int schritt = 0;
-            int iterator = 0;
             int versatz = 0;
             int zahl = 0;
 
@@ -142,25 +141,25 @@ namespace IgesViewer
                             Zeile = StdMethoden.Zeile_auslesen(Nummer, str);
                             zahl = StdMethoden.Zahl_auslesen(Zeile, 2);
                             schritt = 1;
-                            iterator = 0;
+                            versatz = 0;
 
-                            this.linie(zahl, Zeile, Nummer, str2, schritt, iterator);
+                            this.linie(zahl, Zeile, Nummer, str2, schritt, versatz);
                             break;
                         case 12:
                             Zeile = StdMethoden.Zeile_auslesen(Nummer, str);
                             zahl = StdMethoden.Zahl_auslesen(Zeile, 2);
                             schritt = 1;
-                            iterator = 0;
+                            versatz = 0;
 
-                            this.linie2(zahl, Zeile, Nummer, str2, schritt, iterator);
+                            this.linie2(zahl, Zeile, Nummer, str2, schritt, versatz);
                             break;
                         case 20:
                             Zeile = StdMethoden.Zeile_auslesen(Nummer, str);
                             zahl = StdMethoden.Zahl_auslesen(Zeile, 2);
                             schritt = 2;
-                            iterator = 0;
+                            versatz = 0;
 
-                            this.linie(zahl, Zeile, Nummer, str2, schritt, iterator);
+                            this.linie(zahl, Zeile, Nummer, str2, schritt, versatz);
                             break;
                         case 30:
                             Zeile = StdMethoden.Zeile_auslesen(Nummer, str);

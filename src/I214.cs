@@ -313,8 +313,6 @@ namespace IgesViewer
 			string str214;
 			string ZNummer="";
 			
-			int q;
-			
 			absolut=str.Length;
 			
 			// The data is stepped through in fixed 81-character directory lines. The first four
@@ -339,8 +337,7 @@ namespace IgesViewer
 						AnzahlD++;
 					}
 
-					q=StdMethoden.Zahl_auslesen(str214, 1);
-					Anzahl=Anzahl+q;
+					Anzahl=Anzahl+StdMethoden.Zahl_auslesen(str214, 1);
 				}
 			}
 			
@@ -441,9 +438,9 @@ namespace IgesViewer
 		private void I214_suchen(string str, string str2, string B, string BA)
 		{
 			string str214;
-			string str3="";
-			string str202="";
-			string str202A="";
+			string ZNummer="";
+			string Zeile="";
+			string Anzeige="";
 			
 			int zahl214=0;
 			
@@ -452,12 +449,12 @@ namespace IgesViewer
 				str214=str.Substring(i6, 4);
 				if(str214.Equals("214,"))
 				{
-					str3=str.Substring((i6+65), 7);
-					str202A=AD_pruefen(B, str3);
-					str202=StdMethoden.Zeile_auslesen(str3, str);
-					zahl214=StdMethoden.Zahl_auslesen(str202, 1);
+					ZNummer=str.Substring((i6+65), 7);
+					Anzeige=AD_pruefen(B, ZNummer);
+					Zeile=StdMethoden.Zeile_auslesen(ZNummer, str);
+					zahl214=StdMethoden.Zahl_auslesen(Zeile, 1);
 
-					linie(zahl214, str202, str3, str2, B, BA, str202A);
+					linie(zahl214, Zeile, ZNummer, str2, B, BA, Anzeige);
 				}
 			}
 		}
@@ -472,11 +469,11 @@ namespace IgesViewer
 			int DRP=0;
 			
 			string d="";
-			string Akt="";
 			string X1="";
 			string Y1="";
-			string XY="";
 			string X2="";
+			string Hoehe="";
+			string Y2="";
 			
 			string strFG="";
 			string strFH="";
@@ -506,7 +503,7 @@ namespace IgesViewer
 					switch(DRP)
 					{
 						case 2:
-							XY=XY+d;
+							Hoehe=Hoehe+d;
 							break;
 						case 3:
 							strFG=strFG+d;
@@ -515,18 +512,18 @@ namespace IgesViewer
 							strFH=strFH+d;
 							break;
 						case 5:
-							Akt=Akt+d;
-							break;
-						case 6:
 							X1=X1+d;
 							break;
-						case 7:
+						case 6:
 							Y1=Y1+d;
+							break;
+						case 7:
+							X2=X2+d;
 							break;
 						case 8:
 							if(!d.Equals(StdMethoden.RecDel))
 							{
-								X2=X2+d;
+								Y2=Y2+d;
 							}
 							break;
 						default:
@@ -534,8 +531,8 @@ namespace IgesViewer
 					}
 				}
 			}
-			PA0[int214]=new Punkt(StdMethoden.Zahlberechnen(Akt), StdMethoden.Zahlberechnen(X1), StdMethoden.Zahlberechnen(strFH));
-			PA1[int214]=new Punkt(StdMethoden.Zahlberechnen(Y1), StdMethoden.Zahlberechnen(X2), StdMethoden.Zahlberechnen(strFH));
+			PA0[int214]=new Punkt(StdMethoden.Zahlberechnen(X1), StdMethoden.Zahlberechnen(Y1), StdMethoden.Zahlberechnen(strFH));
+			PA1[int214]=new Punkt(StdMethoden.Zahlberechnen(X2), StdMethoden.Zahlberechnen(Y2), StdMethoden.Zahlberechnen(strFH));
 			
 			int[] intArray1=StdMethoden.Darstellungsparameter(Nummer, str);
 			
@@ -641,7 +638,7 @@ namespace IgesViewer
 			
 			KoordFArray.SetValue(DRP, int214F, 9);
 			
-			min=StdMethoden.Zahlberechnen(XY);
+			min=StdMethoden.Zahlberechnen(Hoehe);
 			// B3 is half the arrowhead width, the offset on either side of the leader axis. For
 			// example, a width of 4 gives B3 = 2.
 			B3=StdMethoden.Zahlberechnen(strFG)/2.0;
@@ -1338,10 +1335,10 @@ namespace IgesViewer
 				{
 					DRP=0;
 					d="";
-					Akt="";
 					X1="";
 					Y1="";
 					X2="";
+					Y2="";
 					
 					int214++;
 					
@@ -1357,21 +1354,21 @@ namespace IgesViewer
 						{
 							if(DRP==2*q+3)
 							{
-								Akt=Akt+d;
+								X1=X1+d;
 							}
 							if(DRP==2*q+4)
 							{
-								X1=X1+d;
+								Y1=Y1+d;
 							}
 							if(DRP==2*q+5)
 							{
-								Y1=Y1+d;
+								X2=X2+d;
 							}
 							if(DRP==2*q+6)
 							{
 								if(!d.Equals(StdMethoden.RecDel))
 								{
-									X2=X2+d;
+									Y2=Y2+d;
 								}
 							}
 
@@ -1380,8 +1377,8 @@ namespace IgesViewer
 					
 					// Later segments keep the common Z of field 4 like the first. They get no
 					// arrowhead and are never passed to the angular code.
-					PA0[int214]=new Punkt(StdMethoden.Zahlberechnen(Akt), StdMethoden.Zahlberechnen(X1), StdMethoden.Zahlberechnen(strFH)); 
-					PA1[int214]=new Punkt(StdMethoden.Zahlberechnen(Y1), StdMethoden.Zahlberechnen(X2), StdMethoden.Zahlberechnen(strFH));
+					PA0[int214]=new Punkt(StdMethoden.Zahlberechnen(X1), StdMethoden.Zahlberechnen(Y1), StdMethoden.Zahlberechnen(strFH)); 
+					PA1[int214]=new Punkt(StdMethoden.Zahlberechnen(X2), StdMethoden.Zahlberechnen(Y2), StdMethoden.Zahlberechnen(strFH));
 
 					int[] intArray2=StdMethoden.Darstellungsparameter(Nummer, str);
 					

@@ -25,11 +25,9 @@ namespace IgesViewer
         }
         protected internal int[] getParameter212( int c )
         {
-            int[] Rueckgabe ;
+            int[] Rueckgabe = new int[2];
             int i ;
-             int[] a = new int[2];
 
-            Rueckgabe = a ;
             i = 1;
 
             //Falls das IGES File ein oder mehrere 228-Entities beinhaltet kann weiter 
@@ -37,7 +35,7 @@ namespace IgesViewer
             if (Anzahl > 0)
             {
                 //Die entsprechende Zeile nach der Entity Nummer in der IGES-Datei suchen
-                while (i <= Anzahl && c != (int)NArray.GetValue(i))
+                while (i <= Anzahl && c != NArray[i])
                 {
                     i++;
                 }
@@ -60,11 +58,9 @@ namespace IgesViewer
         /// </summary>
         protected internal int[] getParameter214(int c)
         {
-            int[] Rueckgabe ;
+            int[] Rueckgabe = new int[2];
             int i, j, k ;
-            int[] a = new int[2] ;
 
-            Rueckgabe = a ;
             i = 0;
 
             //Falls das IGES File ein oder mehrere 228-Entities beinhaltet kann weiter 
@@ -105,11 +101,9 @@ namespace IgesViewer
         /// </summary>
         protected internal int[] getParameterGE(int c)
         {
-            int[] Rueckgabe ;
+            int[] Rueckgabe = new int[2];
             int i, j, k ;
-            int[] a = new int[2] ;
 
-            Rueckgabe = a ;
             i = 0;
 
             //Falls das IGES File ein oder mehrere 228-Entities beinhaltet kann weiter 
@@ -145,7 +139,7 @@ namespace IgesViewer
         private void I228_anzahl( string str ) 
         {
             string a;
-            string str1 = "";
+            string Zeile = "";
             int b = 0;
             int c = 0;
 
@@ -161,11 +155,11 @@ namespace IgesViewer
                 {
                     // The counts come from the full record, whose lists can run past the first
                     // line.
-                    str1 = StdMethoden.Zeile_auslesen( str.Substring( i + 65, 7 ), str );
-                    b = StdMethoden.Zahl_auslesen( str1, 2 );
+                    Zeile = StdMethoden.Zeile_auslesen( str.Substring( i + 65, 7 ), str );
+                    b = StdMethoden.Zahl_auslesen( Zeile, 2 );
                     // The second count sits after the b values of the first list, so its position
                     // is 3 + b; with b = 4, field 7 is read.
-                    c = StdMethoden.Zahl_auslesen( str1, 3 + b );
+                    c = StdMethoden.Zahl_auslesen( Zeile, 3 + b );
                     Anzahl++;
 
                     // Both widths track the largest entry in the file; every row gets that width
@@ -192,8 +186,8 @@ namespace IgesViewer
         private void I228_suchen( string str, string str2 ) 
         {
             string a;
-            string str1 = "" ;
-            string str3 = "" ;
+            string Zeile = "" ;
+            string Nummer = "" ;
             int b = 0;
             int c = 0;
 
@@ -205,21 +199,21 @@ namespace IgesViewer
                 {
                     // Columns 66 to 72 of the line hold the pointer that Zeile_auslesen uses to
                     // fetch the full record.
-                    str3 = str.Substring( i + 65, 7 );
-                    str1 = StdMethoden.Zeile_auslesen( str3, str );
+                    Nummer = str.Substring( i + 65, 7 );
+                    Zeile = StdMethoden.Zeile_auslesen( Nummer, str );
                     // As in the counting pass, the counts come from the full record, which can run
                     // past the first 64 columns.
-                    b = StdMethoden.Zahl_auslesen( str1, 2 );
-                    c = StdMethoden.Zahl_auslesen( str1, 3 + b );
+                    b = StdMethoden.Zahl_auslesen( Zeile, 2 );
+                    c = StdMethoden.Zahl_auslesen( Zeile, 3 + b );
                     //Die jeweilige Zeile wird an eine sich aus dem auszulesenden Wert ergebene
                     //Stelle des Objekts 'Wert228' weiter gegeben (Methode).
-                    I228_auslesen( str2, str1, str3, b, c );
+                    I228_auslesen( str2, Zeile, Nummer, b, c );
                 }
             }
         }
         private void I228_auslesen( string str2, string Zeile, string Nummer, int b, int c )
         {
-            string zahl = "";
+            string d = "";
             string DENOTE = "";
             string[] GEOM = new string[ b ];
             string[] LEAD = new string[ c ];
@@ -232,16 +226,16 @@ namespace IgesViewer
             // 4+b to 3+b+c the leaders.
             for ( int j = 0; j < Zeile.Length; j++ )
             {
-                zahl = Zeile.Substring( j, 1 );
-                if ( zahl.Equals( StdMethoden.ParDel ) ) i++;
-                else if ( !zahl.Equals( StdMethoden.RecDel ) )
+                d = Zeile.Substring( j, 1 );
+                if ( d.Equals( StdMethoden.ParDel ) ) i++;
+                else if ( !d.Equals( StdMethoden.RecDel ) )
                 {
                     if ( i == 1 )
-                        DENOTE = DENOTE + zahl;
+                        DENOTE = DENOTE + d;
                     else if ( i >= 3 && i <= 2 + b )
-                        GEOM[ i - 3 ] = GEOM[ i - 3 ] + zahl;
+                        GEOM[ i - 3 ] = GEOM[ i - 3 ] + d;
                     else if ( i >= 4 + b && i <= 3 + b + c )
-                        LEAD[ i - 4 - b ] = LEAD[ i - 4 - b ] + zahl;
+                        LEAD[ i - 4 - b ] = LEAD[ i - 4 - b ] + d;
                 }
             }
 

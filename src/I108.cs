@@ -94,7 +94,7 @@ namespace IgesViewer
 			string Y = "";
 			string Z = "";
 			string Z1 = "";
-			string V_Z = "";
+			string Groesse = "";
 			double BA = 0;
 			double BB = 0;
 			double BC = 0;
@@ -128,7 +128,7 @@ namespace IgesViewer
 						 case 8 : Z = Z + zahl;
 							 break; 
 						 case 9 :
-							 if( !(zahl.Equals(StdMethoden.RecDel)) ) V_Z = V_Z + zahl;
+							 if( !(zahl.Equals(StdMethoden.RecDel)) ) Groesse = Groesse + zahl;
 							 break;
 					 }//switch
 			}//for
@@ -142,7 +142,7 @@ namespace IgesViewer
 			KoefArray.SetValue( StdMethoden.Zahlberechnen(B) , int108 , 1 );
 			KoefArray.SetValue( StdMethoden.Zahlberechnen(C) , int108 , 2 );
 			KoefArray.SetValue( StdMethoden.Zahlberechnen(D) , int108 , 3 );
-			KoefArray.SetValue( StdMethoden.Zahlberechnen(V_Z) , int108 , 4 );
+			KoefArray.SetValue( StdMethoden.Zahlberechnen(Groesse) , int108 , 4 );
 			
 			// Intercepts are D/A, D/B and D/C. A zero coefficient leaves that intercept at 0
 			// instead of dividing by it, so A=2, B=0, C=4, D=8 gives (4,0,2).

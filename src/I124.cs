@@ -54,9 +54,9 @@ namespace IgesViewer
 			if(i <= Anzahl)
 			{
 				// Row-major 3x3 plus translation. For example, x' = R11*x + R12*y + R13*z + T0.
-				PR.set1( (double)RArray.GetValue(i,RArray.GetLowerBound(1)) * P.x + (double)RArray.GetValue(i,RArray.GetLowerBound(1)+1)*P.y + (double)RArray.GetValue(i,RArray.GetLowerBound(1)+2)*P.z + (double)T0Array[i],
-						 (double)RArray.GetValue(i,RArray.GetLowerBound(1)+3) * P.x + (double)RArray.GetValue(i,RArray.GetLowerBound(1)+4)*P.y + (double)RArray.GetValue(i,RArray.GetLowerBound(1)+5)*P.z + (double)T1Array[i],
-						 (double)RArray.GetValue(i,RArray.GetLowerBound(1)+6) * P.x + (double)RArray.GetValue(i,RArray.GetLowerBound(1)+7)*P.y + (double)RArray.GetValue(i,RArray.GetLowerBound(1)+8)*P.z + (double)T2Array[i]);
+				PR.set1( (double)RArray.GetValue(i,RArray.GetLowerBound(1)) * P.x + (double)RArray.GetValue(i,RArray.GetLowerBound(1)+1)*P.y + (double)RArray.GetValue(i,RArray.GetLowerBound(1)+2)*P.z + T0Array[i],
+						 (double)RArray.GetValue(i,RArray.GetLowerBound(1)+3) * P.x + (double)RArray.GetValue(i,RArray.GetLowerBound(1)+4)*P.y + (double)RArray.GetValue(i,RArray.GetLowerBound(1)+5)*P.z + T1Array[i],
+						 (double)RArray.GetValue(i,RArray.GetLowerBound(1)+6) * P.x + (double)RArray.GetValue(i,RArray.GetLowerBound(1)+7)*P.y + (double)RArray.GetValue(i,RArray.GetLowerBound(1)+8)*P.z + T2Array[i]);
 
 
 				// A matrix naming another matrix is applied once more on top. Deeper chains are
@@ -93,7 +93,7 @@ namespace IgesViewer
 					// Only matrices whose DarstAtt[5] is 0 or 1 are stored; others are never found
 					// by transform.
 					if(DarstAtt[5] == 1 || DarstAtt[5] == 0 )
-						E124_auslesen( StdMethoden.Zeile_auslesen(Nummer , str) , Nummer , str2 );
+						I124_auslesen( StdMethoden.Zeile_auslesen(Nummer , str) , Nummer , str2 );
 				}
 			}
 		}//procedure I124_suchen
@@ -101,22 +101,22 @@ namespace IgesViewer
 
 		//procedure I124_auslesen
 		//einlesen der Zeilendaten
-		private void E124_auslesen( string Zeile , string Nummer , string str2 )
+		private void I124_auslesen( string Zeile , string Nummer , string str2 )
 		{
 			int i = 0;
 			string zahl = "";
 			string R11 = "";
 			string R12 = "";
 			string R13 = "";
-			string T20 = "";
+			string T0 = "";
 			string R21 = "";
 			string R22 = "";
 			string R23 = "";
-			string T21 = "";
+			string T1 = "";
 			string R31 = "";
 			string R32 = "";
 			string R33 = "";
-			string T22 = "";
+			string T2 = "";
 
 			// Pre-increment keeps index 0 unused, matching transform's loop from 1.
 			int124++;
@@ -132,7 +132,7 @@ namespace IgesViewer
 									 break; 
 						 case 3 : R13 = R13 + zahl;
 									 break; 
-						 case 4 : T20 = T20 + zahl;
+						 case 4 : T0 = T0 + zahl;
 									 break;
 						 case 5 : R21 = R21 + zahl;
 									 break; 
@@ -140,7 +140,7 @@ namespace IgesViewer
 									 break; 
 						 case 7 : R23 = R23 + zahl;
 									 break; 
-						 case 8 : T21 = T21 + zahl;
+						 case 8 : T1 = T1 + zahl;
 									 break;
 						 case 9 : R31 = R31 + zahl;
 									 break; 
@@ -149,7 +149,7 @@ namespace IgesViewer
 						 case 11 : R33 = R33 + zahl;
 									 break; 
 						 case 12 :
-							 if( !(zahl.Equals(StdMethoden.RecDel)) ) T22 = T22 + zahl;
+							 if( !(zahl.Equals(StdMethoden.RecDel)) ) T2 = T2 + zahl;
 							 break;
 					 }//switch
 			}//for
@@ -159,15 +159,15 @@ namespace IgesViewer
 			RArray.SetValue( StdMethoden.Zahlberechnen(R11) , int124 , 0 );
 			RArray.SetValue( StdMethoden.Zahlberechnen(R12) , int124 , 1 );
 			RArray.SetValue( StdMethoden.Zahlberechnen(R13) , int124 , 2 );
-			T0Array[int124] = StdMethoden.Zahlberechnen(T20);
+			T0Array[int124] = StdMethoden.Zahlberechnen(T0);
 			RArray.SetValue( StdMethoden.Zahlberechnen(R21) , int124 , 3 );
 			RArray.SetValue( StdMethoden.Zahlberechnen(R22) , int124 , 4 );
 			RArray.SetValue( StdMethoden.Zahlberechnen(R23) , int124 , 5 );
-			T1Array[int124] = StdMethoden.Zahlberechnen(T21);
+			T1Array[int124] = StdMethoden.Zahlberechnen(T1);
 			RArray.SetValue( StdMethoden.Zahlberechnen(R31) , int124 , 6 );
 			RArray.SetValue( StdMethoden.Zahlberechnen(R32) , int124 , 7 );
 			RArray.SetValue( StdMethoden.Zahlberechnen(R33) , int124 , 8 );
-			T2Array[int124] = StdMethoden.Zahlberechnen(T22);
+			T2Array[int124] = StdMethoden.Zahlberechnen(T2);
 
 			int[] DarstAtt = StdMethoden.Darstellungsparameter(Nummer , str2 );
 			// DarstAtt[4] names the matrix chained after this one, and 0 means none.

@@ -103,8 +103,8 @@ namespace IgesViewer
 			string cpar126 = "";
 			string dirname = "";
 
-			int parentry = 0;
-			int temp2 = 0;
+			int K = 0;
+			int M = 0;
 			int i = 0;
 
 			absolut = str.Length;
@@ -134,10 +134,10 @@ namespace IgesViewer
 					if(para[5]==0)
 					{
 						cpar126 = StdMethoden.Zeile_auslesen(dirname, str);
-						parentry = StdMethoden.Zahl_auslesen(cpar126,1);
-						temp2 = StdMethoden.Zahl_auslesen(cpar126,2);
+						K = StdMethoden.Zahl_auslesen(cpar126,1);
+						M = StdMethoden.Zahl_auslesen(cpar126,2);
 
-						linie(cpar126,dirname,parentry,temp2);
+						linie(cpar126,dirname,K,M);
 					}
 				}
 			}

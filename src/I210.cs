@@ -33,10 +33,8 @@ namespace IgesViewer
 		/// </summary>
 		protected internal int[] getParameter212(int c)
 		{
-			int[] temp;
+			int[] temp = {0, 0};
 			int j;
-			int[] i = {0, 0};
-			temp = i;
 			j = 1;
 			if(Anzahl> 0)
 			{
@@ -60,10 +58,8 @@ namespace IgesViewer
 		/// </summary>
 		protected internal int[] getParameter214(int c)
 		{	
-			int[] temp; 
+			int[] temp = {0,0};
 			int j,i,k;
-			int[] t = {0,0};
-			temp = t;
 			j = 0;
 			if(Anzahl > 0)
 			{
@@ -93,7 +89,7 @@ namespace IgesViewer
 			string cpar210 = "";
 			string dirname = "";
 
-			int parentry = 0;
+			int NL = 0;
 			int i = 0;
 
 			int absolut = str.Length;
@@ -109,9 +105,9 @@ namespace IgesViewer
 					dirname = str.Substring(i+65,7);
 
 					cpar210 = StdMethoden.Zeile_auslesen(dirname, str);
-					parentry = StdMethoden.Zahl_auslesen(cpar210,2);
+					NL = StdMethoden.Zahl_auslesen(cpar210,2);
 
-					I210_auslesen(str2, cpar210, dirname, parentry);
+					I210_auslesen(str2, cpar210, dirname, NL);
 					
 				}
 			}

@@ -88,9 +88,9 @@ namespace IgesViewer
 				
 						// The font size is 90% of the scaled text height, with a floor of 1. For
 						// example, a height of 0.5 at MULTI 1 gives 0.45, so 1 is used.
-						if(0.9 * (double) Zw1Array[i] * StdMethoden.MULTI >= 1)
+						if(0.9 * Zw1Array[i] * StdMethoden.MULTI >= 1)
 							drawFont = StdMethoden.setFontCode((int)KoordArray.GetValue(i,3),
-							(float)(0.9 * (double) Zw1Array[i] * StdMethoden.MULTI));
+							(float)(0.9 * Zw1Array[i] * StdMethoden.MULTI));
 						else
 							drawFont = StdMethoden.setFontCode((int)KoordArray.GetValue(i,3), 1);
 
@@ -136,7 +136,7 @@ namespace IgesViewer
 			string cpar212 = "";
 			string dirname = "";
 			
-			int parentry = 0;
+			int NS = 0;
 			int i = 0;
 
 			int absolut = str.Length;
@@ -152,9 +152,9 @@ namespace IgesViewer
 					dirname = str.Substring(i+65,7);
 
 					cpar212 = StdMethoden.Zeile_auslesen(dirname, str);
-					parentry = StdMethoden.Zahl_auslesen(cpar212,1);
+					NS = StdMethoden.Zahl_auslesen(cpar212,1);
 
-					linie(parentry, cpar212, dirname, str2);
+					linie(NS, cpar212, dirname, str2);
 
 				}
 			}

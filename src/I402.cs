@@ -44,7 +44,7 @@ namespace IgesViewer
 					{
 						// If c occurs under several associativities, the last matching row wins,
 						// because the break only leaves the inner loop.
-						if(c == (int) ((System.Int32) LArray.GetValue(b, d)))
+						if(c == (int) LArray.GetValue(b, d))
 						{
 							a = b;
 							break;
@@ -121,14 +121,14 @@ namespace IgesViewer
 				int[] A = StdMethoden.Darstellungsparameter(Nummer, str2);
 				// int402 is not advanced here, so each row index depends on the reader that
 				// increments it.
-				PArray.SetValue((int) A[0], int402 + 1, 0);
-				PArray.SetValue((int) A[1], int402 + 1, 1);
-				PArray.SetValue((int) A[2], int402 + 1, 2);
-				PArray.SetValue((int) A[7], int402 + 1, 3);
-				PArray.SetValue((int) A[5], int402 + 1, 4);
-				PArray.SetValue((int) A[3], int402 + 1, 5);
-				PArray.SetValue((int) A[4], int402 + 1, 6);
-				PArray.SetValue((int) StdMethoden.to_int(Nummer), int402 + 1, 7);
+				PArray.SetValue(A[0], int402 + 1, 0);
+				PArray.SetValue(A[1], int402 + 1, 1);
+				PArray.SetValue(A[2], int402 + 1, 2);
+				PArray.SetValue(A[7], int402 + 1, 3);
+				PArray.SetValue(A[5], int402 + 1, 4);
+				PArray.SetValue(A[3], int402 + 1, 5);
+				PArray.SetValue(A[4], int402 + 1, 6);
+				PArray.SetValue(StdMethoden.to_int(Nummer), int402 + 1, 7);
 
 				switch(A[5]) {
 					case 16:
@@ -166,7 +166,7 @@ namespace IgesViewer
 		T0Array[int402] = StdMethoden.to_int(t);
 		T1Array[int402] = z;
 		for (int d = 1; d <= z; d++) {
-			LArray.SetValue((int) StdMethoden.to_int(l[d]), int402, d);
+			LArray.SetValue(StdMethoden.to_int(l[d]), int402, d);
 		}
 	}
 	}

@@ -35,16 +35,16 @@ namespace IgesViewer
 		{
 			for(i = 1; i <= Anzahl; i++)
 			{
-				if((int) NArray[i] == c)
+				if(NArray[i] == c)
 				{
 					// Result layout: two display parameters from PArray columns 6 and 5, then the
 					// x, y, z offsets and the scale from AArray columns 0 to 3.
-					returnValue[0] = (int) ((System.Int32) PArray.GetValue(i, 6));
-					returnValue[1] = (int) ((System.Int32) PArray.GetValue(i, 5));
-					returnValue[2] = (double) ((System.Double) AArray.GetValue(i, 0));
-					returnValue[3] = (double) ((System.Double) AArray.GetValue(i, 1));
-					returnValue[4] = (double) ((System.Double) AArray.GetValue(i, 2));
-					returnValue[5] = (double) ((System.Double) AArray.GetValue(i, 3));
+					returnValue[0] = (int) PArray.GetValue(i, 6);
+					returnValue[1] = (int) PArray.GetValue(i, 5);
+					returnValue[2] = (double) AArray.GetValue(i, 0);
+					returnValue[3] = (double) AArray.GetValue(i, 1);
+					returnValue[4] = (double) AArray.GetValue(i, 2);
+					returnValue[5] = (double) AArray.GetValue(i, 3);
 					break;
 				}
 			}
@@ -106,13 +106,13 @@ namespace IgesViewer
 		else
 			AArray.SetValue(StdMethoden.Zahlberechnen(sc), int408, 3);
 		int[] A = StdMethoden.Darstellungsparameter(Nummer, str2);
-		PArray.SetValue((int) A[0], int408, 0);
-		PArray.SetValue((int) A[1], int408, 1);
-		PArray.SetValue((int) A[2], int408, 2);
-		PArray.SetValue((int) A[7], int408, 3);
-		PArray.SetValue((int) A[5], int408, 4);
-		PArray.SetValue((int) A[3], int408, 5);
-		PArray.SetValue((int) A[4], int408, 6);
+		PArray.SetValue(A[0], int408, 0);
+		PArray.SetValue(A[1], int408, 1);
+		PArray.SetValue(A[2], int408, 2);
+		PArray.SetValue(A[7], int408, 3);
+		PArray.SetValue(A[5], int408, 4);
+		PArray.SetValue(A[3], int408, 5);
+		PArray.SetValue(A[4], int408, 6);
 	}
 	}
 }

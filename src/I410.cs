@@ -55,18 +55,18 @@ namespace IgesViewer
 	{
 		int[] returnValue = new int[6];
 		int i = 1;
-		while(i <= Anzahl && c != (int) ((System.Int32) PArray.GetValue(i, 8)))
+		while(i <= Anzahl && c != (int) PArray.GetValue(i, 8))
 		{
 			i++;
 		}
 		if(i <= Anzahl)
 		{
-			returnValue[0] = (int) ((System.Int32) PArray.GetValue(i, 1));
-			returnValue[1] = (int) ((System.Int32) PArray.GetValue(i, 2));
-			returnValue[2] = (int) ((System.Int32) PArray.GetValue(i, 3));
-			returnValue[3] = (int) ((System.Int32) PArray.GetValue(i, 4));
-			returnValue[4] = (int) ((System.Int32) PArray.GetValue(i, 5));
-			returnValue[5] = (int) ((System.Int32) PArray.GetValue(i, 6));
+			returnValue[0] = (int) PArray.GetValue(i, 1);
+			returnValue[1] = (int) PArray.GetValue(i, 2);
+			returnValue[2] = (int) PArray.GetValue(i, 3);
+			returnValue[3] = (int) PArray.GetValue(i, 4);
+			returnValue[4] = (int) PArray.GetValue(i, 5);
+			returnValue[5] = (int) PArray.GetValue(i, 6);
 		}
 		return returnValue;
 	}
@@ -82,15 +82,15 @@ namespace IgesViewer
 			return P;
 		}
 		int i = 1;
-		while(i <= Anzahl && c != (int) ((System.Int32) PArray.GetValue(i, 8)))
+		while(i <= Anzahl && c != (int) PArray.GetValue(i, 8))
 		{
 			i++;
 		}
 		if(i <= Anzahl)
 		{
-			if((int) ((System.Int32) PArray.GetValue(i, 7)) != 0)
+			if((int) PArray.GetValue(i, 7) != 0)
 			{
-				P = W124.transform((int) ((System.Int32) PArray.GetValue(i, 7)), P);
+				P = W124.transform((int) PArray.GetValue(i, 7), P);
 			}
 			// The clamp happens after the view rotation, so the bounds are in view coordinates.
 			// Example: Pmax.x 10 turns x 12 into 10.
@@ -120,12 +120,12 @@ namespace IgesViewer
 			}
 			// Only x and y reach the drawing: scaled by the view scale and shifted by the drawing
 			// origin of view c; z is set to 1.
-			A.set1((double) SArray[i] * P.x + W404.getOrigin(c).x, (double) SArray[i] * P.y + W404.getOrigin(c).y, 1);
+			A.set1(SArray[i] * P.x + W404.getOrigin(c).x, SArray[i] * P.y + W404.getOrigin(c).y, 1);
 		}
 		else
 		{
 			// Unknown views are only shifted, not scaled.
-			A.set1((double) P.x + W404.getOrigin(c).x, (double) P.y + W404.getOrigin(c).y, 1);
+			A.set1(P.x + W404.getOrigin(c).x, P.y + W404.getOrigin(c).y, 1);
 		}
 		return A;
 	}
@@ -136,16 +136,16 @@ namespace IgesViewer
 	protected internal Punkt[] clipping(int c, Punkt[] P)
 	{
 		int i = 1;
-		while(i <= Anzahl && c != (int) ((System.Int32) PArray.GetValue(i, 8)))
+		while(i <= Anzahl && c != (int) PArray.GetValue(i, 8))
 		{
 			i++;
 		}
 		// The rotation has to come before plane clipping, because the planes are looked up in view
 		// coordinates.
-		if(i <= Anzahl && (int) ((System.Int32) PArray.GetValue(i, 7)) != 0)
+		if(i <= Anzahl && (int) PArray.GetValue(i, 7) != 0)
 		{
-			P[0] = W124.transform((int) ((System.Int32) PArray.GetValue(i, 7)), P[0]);
-			P[1] = W124.transform((int) ((System.Int32) PArray.GetValue(i, 7)), P[1]);
+			P[0] = W124.transform((int) PArray.GetValue(i, 7), P[0]);
+			P[1] = W124.transform((int) PArray.GetValue(i, 7), P[1]);
 		}
 		int[] X = getZeiger(c);
 
@@ -159,13 +159,13 @@ namespace IgesViewer
 		}
 		if(i <= Anzahl)
 		{
-			P[0].set1((double) SArray[i] * P[0].x + W404.getOrigin(c).x, (double) SArray[i] * P[0].y + W404.getOrigin(c).y, 1);
-			P[1].set1((double) SArray[i] * P[1].x + W404.getOrigin(c).x, (double) SArray[i] * P[1].y + W404.getOrigin(c).y, 1);
+			P[0].set1(SArray[i] * P[0].x + W404.getOrigin(c).x, SArray[i] * P[0].y + W404.getOrigin(c).y, 1);
+			P[1].set1(SArray[i] * P[1].x + W404.getOrigin(c).x, SArray[i] * P[1].y + W404.getOrigin(c).y, 1);
 		}
 		else
 		{
-			P[0].set1((double) P[0].x + W404.getOrigin(c).x, (double) P[0].y + W404.getOrigin(c).y, 1);
-			P[1].set1((double) P[1].x + W404.getOrigin(c).x, (double) P[1].y + W404.getOrigin(c).y, 1);
+			P[0].set1(P[0].x + W404.getOrigin(c).x, P[0].y + W404.getOrigin(c).y, 1);
+			P[1].set1(P[1].x + W404.getOrigin(c).x, P[1].y + W404.getOrigin(c).y, 1);
 		}
 		return(P);
 	}
@@ -177,7 +177,7 @@ namespace IgesViewer
 	{
 		double returnValue = 1d;
 		int i = 1;
-		while(i <= Anzahl && c != (int) ((System.Int32) PArray.GetValue(i, 8)))
+		while(i <= Anzahl && c != (int) PArray.GetValue(i, 8))
 		{
 			i++;
 		}
@@ -194,21 +194,21 @@ namespace IgesViewer
 	{
 		Punkt returnValue = new Punkt();
 		int i = 1;
-		while(i <= Anzahl && c != (int) ((System.Int32) PArray.GetValue(i, 8)))
+		while(i <= Anzahl && c != (int) PArray.GetValue(i, 8))
 		{
 			i++;
 		}
 		if(i <= Anzahl)
 		{
-			if((int) ((System.Int32) PArray.GetValue(i, 7)) != 0)
+			if((int) PArray.GetValue(i, 7) != 0)
 			{
-				P = W124.transform((int) ((System.Int32) PArray.GetValue(i, 7)), P);
+				P = W124.transform((int) PArray.GetValue(i, 7), P);
 			}
-			returnValue.set1((double) SArray[i] * P.x + W404.getOrigin(c).x, (double) SArray[i] * P.y + W404.getOrigin(c).y, 1);
+			returnValue.set1(SArray[i] * P.x + W404.getOrigin(c).x, SArray[i] * P.y + W404.getOrigin(c).y, 1);
 		}
 		else
 		{
-			returnValue.set1((double) P.x + W404.getOrigin(c).x, (double) P.y + W404.getOrigin(c).y, 1);
+			returnValue.set1(P.x + W404.getOrigin(c).x, P.y + W404.getOrigin(c).y, 1);
 		}
 		return returnValue;
 	}
@@ -218,13 +218,13 @@ namespace IgesViewer
 	protected internal Punkt rotview(int c, Punkt P)
 	{
 		int i = 1;
-		while(i <= Anzahl && c != (int) ((System.Int32) PArray.GetValue(i, 8)))
+		while(i <= Anzahl && c != (int) PArray.GetValue(i, 8))
 		{
 			i++;
 		}
-		if(i <= Anzahl && (int) ((System.Int32) PArray.GetValue(i, 7)) != 0)
+		if(i <= Anzahl && (int) PArray.GetValue(i, 7) != 0)
 		{
-			P = W124.transform((int) ((System.Int32) PArray.GetValue(i, 7)), P);
+			P = W124.transform((int) PArray.GetValue(i, 7), P);
 		}
 		return P;
 	}
@@ -284,21 +284,21 @@ namespace IgesViewer
 			}
 		}
 		SArray[int410] = StdMethoden.Zahlberechnen(y1);
-		PArray.SetValue((int) StdMethoden.to_int(x), int410, 0);
-		PArray.SetValue((int) StdMethoden.to_int(v), int410, 1);
-		PArray.SetValue((int) StdMethoden.to_int(w), int410, 2);
-		PArray.SetValue((int) StdMethoden.to_int(y), int410, 3);
-		PArray.SetValue((int) StdMethoden.to_int(s1), int410, 4);
-		PArray.SetValue((int) StdMethoden.to_int(s2), int410, 5);
-		PArray.SetValue((int) StdMethoden.to_int(s3), int410, 6);
-		PArray.SetValue((int) StdMethoden.to_int(nummer), int410, 8);
+		PArray.SetValue(StdMethoden.to_int(x), int410, 0);
+		PArray.SetValue(StdMethoden.to_int(v), int410, 1);
+		PArray.SetValue(StdMethoden.to_int(w), int410, 2);
+		PArray.SetValue(StdMethoden.to_int(y), int410, 3);
+		PArray.SetValue(StdMethoden.to_int(s1), int410, 4);
+		PArray.SetValue(StdMethoden.to_int(s2), int410, 5);
+		PArray.SetValue(StdMethoden.to_int(s3), int410, 6);
+		PArray.SetValue(StdMethoden.to_int(nummer), int410, 8);
 		// Infinite bounds mean no clipping on that axis until a plane sets a limit.
 		Pmin[int410] = new Punkt(System.Double.NegativeInfinity, System.Double.NegativeInfinity, System.Double.NegativeInfinity);
 		Pmax[int410] = new Punkt(System.Double.PositiveInfinity, System.Double.PositiveInfinity, System.Double.PositiveInfinity);
 		// clip
 		for (int c = 1; c <= 6; c++) {
-			if ((int) ((System.Int32) PArray.GetValue(int410, c)) != 0) {
-				V = W108.getEbene((int) ((System.Int32) PArray.GetValue(int410, c)));
+			if ((int) PArray.GetValue(int410, c) != 0) {
+				V = W108.getEbene((int) PArray.GetValue(int410, c));
 				// A negative plane value sets a lower bound and a positive one an upper bound; 0
 				// on an axis means the plane does not touch that axis.
 				if (V.x != 0) {

@@ -65,7 +65,6 @@ namespace IgesViewer
 		{
 			int a = 1;
 			float[] b = new float[]{1, (float)0.1};
-			double d = (double)0;
 			if (this.Anzahl == 0)
 			{
 				return b;
@@ -81,8 +80,7 @@ namespace IgesViewer
 				b = new float[this.A0Array[a]];
 				for (int e = 0; e < this.A0Array[a]; ++e)
 				{
-					d = (double)this.ZwArray.GetValue(a, e);
-					b[e] = (float)d;
+					b[e] = (float)(double)this.ZwArray.GetValue(a, e);
 				}
 			}
 			return b;
@@ -172,11 +170,11 @@ namespace IgesViewer
 					// A zero length is stored as 0.01 so no entry in the dash array is zero.
 					if ((StdMethoden.Zahlberechnen(d) * StdMethoden.MULTI) == (double)0)
 					{
-						this.ZwArray.SetValue((object)(double)0.01, this.int304, g - 1);
+						this.ZwArray.SetValue(0.01, this.int304, g - 1);
 					}
 					else
 					{
-						this.ZwArray.SetValue((object)(StdMethoden.Zahlberechnen(d) * StdMethoden.MULTI), this.int304, g - 1);
+						this.ZwArray.SetValue(StdMethoden.Zahlberechnen(d) * StdMethoden.MULTI, this.int304, g - 1);
 					}
 				}
 				else

@@ -35,8 +35,6 @@ namespace IgesViewer
         }     
         protected internal void draw230( Graphics g, I304 W304, I314 W314, I106 W106, I100 W100 )
         {
-            RectangleF rec = new RectangleF(0.0f, 0.0f, 21f, 2f);
-            Size siz = new Size(210,20);
             if (Anzahl != 0 )
             {
                 for (int i = 1; i <= Anzahl; i++)
@@ -137,9 +135,8 @@ namespace IgesViewer
         {
             int[] Rueckgabe ;
             int i, j, k ;
-            int[] a = new int[2] ;
 
-            Rueckgabe = a ;
+            Rueckgabe = new int[2];
             i = 0;
 
             //Falls das IGES File ein oder mehrere 230-Entities beinhaltet kann weiter 
@@ -272,9 +269,7 @@ namespace IgesViewer
             Bitmap texBitmap;
             Graphics texGraphics;
 
-            int x = c;
-
-            switch (x)
+            switch (c)
             {
                 //solid (Stil) - "schwarze" Vollfläche
                 case 0:

@@ -181,9 +181,9 @@ namespace IgesViewer
         private void I230_suchen( string str ) 
         {
             string a;
-            string str1 = "" ;
-            string str3 = "" ;
-            int b = 0;
+            string Zeile = "" ;
+            string Nummer = "" ;
+            int N = 0;
 
             for (int i = 0, j = str.Length; i < j; i += 81 )
             {
@@ -191,12 +191,12 @@ namespace IgesViewer
 
                 if ( a.Equals( "230," ) )
                 {
-                    str3 = str.Substring( i + 65, 7 );
-                    str1 = StdMethoden.Zeile_auslesen( str3, str );
+                    Nummer = str.Substring( i + 65, 7 );
+                    Zeile = StdMethoden.Zeile_auslesen( Nummer, str );
                     // Field 8 of the record is taken as the number of inner boundaries and passed
                     // on to the parser.
-                    b = StdMethoden.Zahl_auslesen( str1, 8 );
-                    I230_auslesen( str, str1, str3, b );
+                    N = StdMethoden.Zahl_auslesen( Zeile, 8 );
+                    I230_auslesen( str, Zeile, Nummer, N );
                 }
             }
         }

@@ -75,23 +75,23 @@ namespace IgesViewer
 		private void I308_anzahl(string str)
 		{
 			string a ;
-			string b = "";
+			string Zeile = "";
 			int d;
-			int c =0;
+			int N =0;
 			int e = str.Length;
 			for (d = 0; d < e; d = d + 81)
 			{
 				a = str.Substring(d, 4);
 				if (a.Equals("308,"))
 				{
-					b = str.Substring(d, 64);
+					Zeile = str.Substring(d, 64);
 					// Groesse becomes the largest member count, so each AArray row has room for
 					// the count column plus every member.
-					c = this.z_auslesen(b);
+					N = this.z_auslesen(Zeile);
 					++this.Anzahl;
-					if (c > this.Groesse)
+					if (N > this.Groesse)
 					{
-						this.Groesse = c;
+						this.Groesse = N;
 					}
 				}
 			}
@@ -104,9 +104,9 @@ namespace IgesViewer
 		private void I308_suchen(string str, string str2)
 		{
 			string a;
-			string b = "";
-			string c = "";
-			int d = 0;
+			string Zeile = "";
+			string Nummer = "";
+			int N = 0;
 			int e;
 			int f = str.Length;
 			for (e = 0; e < f; e = e + 81)
@@ -115,10 +115,10 @@ namespace IgesViewer
 				if (a.Equals("308,"))
 				{
 					// The seven characters at offset 65 hold the entry number of the record.
-					c = str.Substring(e + 65, 7);
-					b = StdMethoden.Zeile_auslesen(c, str);
-					d = this.z_auslesen(b);
-					this.I308_auslesen(str2, b, c, d);
+					Nummer = str.Substring(e + 65, 7);
+					Zeile = StdMethoden.Zeile_auslesen(Nummer, str);
+					N = this.z_auslesen(Zeile);
+					this.I308_auslesen(str2, Zeile, Nummer, N);
 				}
 			}
 		}

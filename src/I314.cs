@@ -44,7 +44,7 @@ namespace IgesViewer
 		private void I314_suchen(string str)
 		{
 			string a;
-			string b = "";
+			string Nummer = "";
 			for (int c = 0; c < str.Length; c = c + 81)
 			{
 				a = str.Substring(c, 4);
@@ -52,8 +52,8 @@ namespace IgesViewer
 				{
 					// The seven characters at offset 65 hold the entry number, used both for the
 					// lookup and as the key.
-					b = str.Substring(c + 65, 7);
-					this.farbe_auslesen(StdMethoden.Zeile_auslesen(b, str), b);
+					Nummer = str.Substring(c + 65, 7);
+					this.farbe_auslesen(StdMethoden.Zeile_auslesen(Nummer, str), Nummer);
 				}
 			}
 		}

@@ -56,30 +56,30 @@ namespace IgesViewer
 	private void  I406_suchen(string str, string str2)
 	{
 		String s1;
-		string Zeile = "";
+		string Nummer = "";
 		for (int i = 0, length = str.Length; i < length; i+=81) 
 		{
 			s1 = str.Substring(i, 4);
 			if (s1.Equals("406,")) 
 			{
-				Zeile = str.Substring(i + 65, 7);
-				int[] A = StdMethoden.Darstellungsparameter(Zeile, str2);
+				Nummer = str.Substring(i + 65, 7);
+				int[] A = StdMethoden.Darstellungsparameter(Nummer, str2);
 				switch(A[5]) 
 				{
 					// Form numbers select the parser: 10 hierarchy, 15 drawing name, 16 drawing
 					// size, 17 units. Later entries of the same form overwrite earlier ones,
 					// except size, which keeps the maximum.
 					case 10://Hier.
-						hierarchy_auslesen(StdMethoden.Zeile_auslesen(Zeile, str));
+						hierarchy_auslesen(StdMethoden.Zeile_auslesen(Nummer, str));
 						break;
 					case 15://Title.
-						Name = name_auslesen(StdMethoden.Zeile_auslesen(Zeile, str), 2);
+						Name = name_auslesen(StdMethoden.Zeile_auslesen(Nummer, str), 2);
 						break;
 					case 16:
-						size_auslesen(StdMethoden.Zeile_auslesen(Zeile, str));
+						size_auslesen(StdMethoden.Zeile_auslesen(Nummer, str));
 						break;
 					case 17:
-						Einheit = name_auslesen(StdMethoden.Zeile_auslesen(Zeile, str), 3);
+						Einheit = name_auslesen(StdMethoden.Zeile_auslesen(Nummer, str), 3);
 						break;
 				}
 			}

@@ -80,15 +80,15 @@ namespace IgesViewer
 	private void  E404_auslesen(string Zeile)
 	{
 		string s = "";
-		string x = "";
-		string y = "";
-		string z = "";
+		string sv = "";
+		string sx = "";
+		string sy = "";
 		for(int i = 1; i <= Anzahl; i++) {
 			int a = 0;
 			s = "";
-			x = "";
-			y = "";
-			z = "";
+			sv = "";
+			sx = "";
+			sy = "";
 			// Zahlenauslesen
 			for(int b = 0; b < Zeile.Length; b++) {
 				s = Zeile.Substring(b, 1);
@@ -99,17 +99,17 @@ namespace IgesViewer
 					// then the x and y of its drawing origin. For i = 1 that is after delimiters
 					// 2, 3 and 4.
 					if (a == 3 * i - 1)
-						x += s;
+						sv += s;
 					if (a == 3 * i)
-						y += s;
+						sx += s;
 					// The record delimiter may end the last field, so it is kept out of the
 					// number.
 					if (a == 3 * i + 1 && !s.Equals(StdMethoden.RecDel))
-						z += s;
+						sy += s;
 				}
 			}
-			NArray[i] = StdMethoden.to_int(x);
-			PA[i] = new Punkt(StdMethoden.Zahlberechnen(y), StdMethoden.Zahlberechnen(z));
+			NArray[i] = StdMethoden.to_int(sv);
+			PA[i] = new Punkt(StdMethoden.Zahlberechnen(sx), StdMethoden.Zahlberechnen(sy));
 		}
 	}
 	}

@@ -59,8 +59,8 @@ namespace IgesViewer
 		// Each 408 entity is parsed as it is found; the row chosen depends on how I408_auslesen
 		// counts.
 		for (int c = 0, length = str.Length; c < length; c+=81) {
-			string x98 = str.Substring(c, 4);
-			if (x98.Equals("408,")) {
+			string s1 = str.Substring(c, 4);
+			if (s1.Equals("408,")) {
 				Nummer = str.Substring(c + 65, 7);
 				Zeile = StdMethoden.Zeile_auslesen(Nummer, str);
 				I408_auslesen(str2, Zeile, Nummer);

@@ -234,8 +234,8 @@ namespace IgesViewer
 	{
 		string Zeile = "", Nummer = "";
 		for (int c = 0, length = str.Length; c < length; c+=81) {
-			string x98 = str.Substring(c, 4);
-			if (x98.Equals("410,")) {
+			string s1 = str.Substring(c, 4);
+			if (s1.Equals("410,")) {
 				Nummer = str.Substring(c + 65, 7);
 				int[] A = StdMethoden.Darstellungsparameter(Nummer, str2);
 				// The transformation pointer is stored in row int410 + 1 before E410_auslesen
@@ -252,7 +252,7 @@ namespace IgesViewer
 	private void  E410_auslesen(string Zeile, string nummer)
 	{
 		int a = 0;
-		string s = "", x = "", y1 = "", v = "", w = "", y = "", s1 = "", s2 = "", s3 = "";
+		string s = "", nr = "", skala = "", v = "", w = "", y = "", s1 = "", s2 = "", s3 = "";
 		Punkt V = new Punkt();
 		// int410 is the 1-based row for this view and must be advanced before any write.
 		int410 = int410 + 1;
@@ -263,9 +263,9 @@ namespace IgesViewer
 				a++;
 			} else {
 				switch(a) {
-					case 1:x += s;
+					case 1:nr += s;
 						break;
-					case 2:y1 += s;
+					case 2:skala += s;
 						break;
 					case 3:v += s;
 						break;
@@ -283,8 +283,8 @@ namespace IgesViewer
 				}
 			}
 		}
-		SArray[int410] = StdMethoden.Zahlberechnen(y1);
-		PArray.SetValue(StdMethoden.to_int(x), int410, 0);
+		SArray[int410] = StdMethoden.Zahlberechnen(skala);
+		PArray.SetValue(StdMethoden.to_int(nr), int410, 0);
 		PArray.SetValue(StdMethoden.to_int(v), int410, 1);
 		PArray.SetValue(StdMethoden.to_int(w), int410, 2);
 		PArray.SetValue(StdMethoden.to_int(y), int410, 3);

@@ -123,7 +123,7 @@ namespace IgesViewer
 		if (ysize < (int) StdMethoden.Zahlberechnen(sy))
 			ysize = (int) StdMethoden.Zahlberechnen(sy);
 		// Both sizes 0 leaves multiplikator unchanged. Otherwise the larger side maps onto
-		// StdMethoden.Punkte with integer division; if x is 0 and y is negative, the division is
+		// StdMethoden.Punkte with integer division; that side is then above 0, so it never divides
 		// by zero. Example: Punkte 1000, size 300 by 200 gives 1000 / 300 = 3.
 		if ((xsize > 0) || (ysize > 0)) 
 		{

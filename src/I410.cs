@@ -29,7 +29,7 @@ namespace IgesViewer
 		private I124 W124;
 		private I108 W108;
 	/// <summary> Konstruktor:
-		/// - Anzahl: Anzahl der Views
+		/// - anz: Anzahl der Views
 		/// - B404: Klasse 404
 		/// - B124: Klasse 124
 		/// - B108: Klasse 108

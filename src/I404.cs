@@ -68,7 +68,7 @@ namespace IgesViewer
 					Anzahl = Math.Max(0, Math.Min(Anzahl, felder / 3));
 					PA = new Punkt[Anzahl + 1];
 					NArray = new int[Anzahl + 1];
-					E404_auslesen(Zeile);
+					I404_auslesen(Zeile);
 					break;
 				}
 			}
@@ -77,7 +77,7 @@ namespace IgesViewer
 	/// <summary> In Punkt
 	/// Werte auslesen
 	/// </summary>
-	private void  E404_auslesen(string Zeile)
+	private void  I404_auslesen(string Zeile)
 	{
 		string s = "";
 		string sv = "";

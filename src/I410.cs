@@ -40,7 +40,7 @@ namespace IgesViewer
 		W124 = B124;
 		W108 = B108;
 		Anzahl = anz;
-		// anz must be at least the number of form-0 410 entities, or E410_auslesen writes past the
+		// anz must be at least the number of form-0 410 entities, or I410_auslesen writes past the
 		// arrays.
 		PArray = System.Array.CreateInstance(typeof(int), Anzahl + 1, 9);
 		SArray = new double[Anzahl + 1];
@@ -238,18 +238,18 @@ namespace IgesViewer
 			if (s1.Equals("410,")) {
 				Nummer = str.Substring(c + 65, 7);
 				int[] A = StdMethoden.Darstellungsparameter(Nummer, str2);
-				// The transformation pointer is stored in row int410 + 1 before E410_auslesen
+				// The transformation pointer is stored in row int410 + 1 before I410_auslesen
 				// increments int410, so it lands on the row the parameters fill. For a non-zero
 				// form the next form-0 entity overwrites it.
-				PArray.SetValue((int) A[4], int410 + 1, 7);
+				PArray.SetValue(A[4], int410 + 1, 7);
 				if (A[5] == 0) {
-					E410_auslesen(StdMethoden.Zeile_auslesen(Nummer, str), Nummer);
+					I410_auslesen(StdMethoden.Zeile_auslesen(Nummer, str), Nummer);
 				}
 			}
 		}
 	}
 
-	private void  E410_auslesen(string Zeile, string nummer)
+	private void  I410_auslesen(string Zeile, string nummer)
 	{
 		int a = 0;
 		string s = "", nr = "", skala = "", v = "", w = "", y = "", s1 = "", s2 = "", s3 = "";

@@ -232,7 +232,7 @@ namespace IgesViewer
 		/// </summary>
 	private void  I410_suchen(string str, string str2)
 	{
-		string Zeile = "", Nummer = "";
+		string Nummer = "";
 		for (int c = 0, length = str.Length; c < length; c+=81) {
 			string s1 = str.Substring(c, 4);
 			if (s1.Equals("410,")) {

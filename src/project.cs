@@ -233,7 +233,7 @@ namespace IgesViewer {
 			int zaehlzeichenB=0;
 			int zaehlzeichenE=0;
 
-			String key, key2, Pointer,str2,TypMarker;
+			String key, key2, Pointer,str2;
 
 			// The pointer field is eight characters wide, with the value right-aligned.
 			String PointerPrev = "      1"; // Anfangspointer für Parameter Daten (E Section)
